@@ -1,0 +1,28 @@
+/*
+ * 留言Info
+ */
+public class SystemMsgInfo {
+    /// <summary>
+    /// All values are strings. The two bools at the end default to false.
+    /// </summary>
+    public string fid { get; set; }
+    public string id { get; set; }
+    public string msg { get; set; }
+    public string status { get; set; }
+    public string time { get; set; }
+    public string type { get; set; }
+    public string uid { get; set; }
+    public string utype { get; set; }
+    public string value { get; set; }
+    public string formatMassage { get; set; }
+    public string f_utype { get; set; }
+    public string f_nickname { get; set; }
+    public string friend_fid { get; set; }
+    public bool isClaimedPrize { get; set; }
+    public bool isFriendsMsg { get; set; }
+
+
+    public SystemMsgInfo()
+    {
+    }
+}
