@@ -1,12 +1,11 @@
 using System.Collections;
 using Priveza;
-using Config;
+using static Config;
 using System;
 using UnityEngine;
 using ShareData;
 using Unity;
 using Model;
-using Config.Assist;
 using System.Collections.Generic;
 using LitJson;
 

@@ -1,4 +1,4 @@
-using Config;
+using static Config;
 using Model;
 using System;
 using System.Collections;

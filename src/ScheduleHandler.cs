@@ -1,0 +1,4 @@
+namespace Handlers
+{
+    public delegate void ScheduleHandler();
+}
