@@ -3,6 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
+using Model;
 
 /// <summary>
 /// Daily task panel. It requests status on each enable, rebuilds one item per task, orders

@@ -25,7 +25,7 @@ public enum LogChannel
 /// </summary>
 public class Log
 {
-    public static void PrintLog(string message, LogChannel channel)
+    public static void PrintLog(object message, LogChannel channel)
     {
         Debug.Log("[" + channel + "] " + message);
     }

@@ -1,10 +1,8 @@
 using System.Collections;
-using Priveza;
 using static Config;
 using System;
 using UnityEngine;
 using ShareData;
-using Unity;
 using Model;
 using System.Collections.Generic;
 using LitJson;

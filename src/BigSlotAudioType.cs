@@ -1,0 +1,6 @@
+public enum BigSlotAudioType
+{
+    BigWin,
+    RunFast,
+    Scatter,
+}

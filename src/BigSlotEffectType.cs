@@ -1,0 +1,9 @@
+public enum BigSlotEffectType
+{
+    None,
+    Win,
+    BigWin,
+    FlyMoney,
+    Scatter,
+    Summary,
+}

@@ -1,0 +1,18 @@
+using System;
+using System.Collections;
+
+/// <summary>
+/// The big slot ranking event.
+/// </summary>
+public class BigSlotRankActivityManager : Singleton<BigSlotRankActivityManager>
+{
+    public void RequireConfig()
+    {
+        throw new NotImplementedException("Guest login to the game server, logout, and the login failure paths");
+    }
+
+    public void BigSlotRankingAwardResult(IDictionary data)
+    {
+        throw new NotImplementedException("Activities: the event list, its socket messages and the award texts");
+    }
+}

@@ -1,0 +1,5 @@
+public enum BigSlotRankType
+{
+    Daily,
+    Weekly,
+}

@@ -1,0 +1,6 @@
+public enum ButtonIndex
+{
+    Left,
+    Right,
+    Ok,
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// The championships.
+/// </summary>
+public class ChampionshipManager : Singleton<ChampionshipManager>
+{
+    public Config.RoomType roomType;
+}

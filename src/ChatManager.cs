@@ -1,0 +1,7 @@
+/// <summary>
+/// The table chat.
+/// </summary>
+public class ChatManager : Singleton<ChatManager>
+{
+    public int sitDownChat;
+}

@@ -1,0 +1,5 @@
+public enum CountDownType
+{
+    invertedOrder,
+    positiveOrder,
+}

@@ -1,0 +1,5 @@
+public enum CupidChooseType
+{
+    Heart,
+    Balloon,
+}

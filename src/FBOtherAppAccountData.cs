@@ -1,0 +1,4 @@
+public class FBOtherAppAccountData
+{
+    public string fb_app_id;
+}

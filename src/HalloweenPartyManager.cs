@@ -1,0 +1,7 @@
+/// <summary>
+/// The Halloween party event.
+/// </summary>
+public class HalloweenPartyManager : Singleton<HalloweenPartyManager>
+{
+    public bool isActivityOn;
+}

@@ -1,0 +1,13 @@
+using System;
+using UnityEngine;
+
+/// <summary>
+/// The hand that points where to tap.
+/// </summary>
+public class HandClickEffect : MonoBehaviour
+{
+    public void Show(bool isShow)
+    {
+        throw new NotImplementedException("Valentine's Day event");
+    }
+}

@@ -1,0 +1,16 @@
+using System;
+
+/// <summary>
+/// Loads the side game's scene.
+/// </summary>
+public class LoadMultipleGuessCardSceneTask : BaseTask
+{
+    public LoadMultipleGuessCardSceneTask(int weight, TaskName waitTaskName) : base(TaskName.LoadScene_MultipleGuessCard, weight, waitTaskName)
+    {
+    }
+
+    public override void Execute()
+    {
+        throw new NotImplementedException("Login that resumes a table or the side game");
+    }
+}

@@ -1,0 +1,16 @@
+using System;
+
+/// <summary>
+/// Loads the table scene.
+/// </summary>
+public class LoadRoomSceneTask : BaseTask
+{
+    public LoadRoomSceneTask(int weight, TaskName waitTaskName) : base(TaskName.LoadScene_Room, weight, waitTaskName)
+    {
+    }
+
+    public override void Execute()
+    {
+        throw new NotImplementedException("Login that resumes a table or the side game");
+    }
+}

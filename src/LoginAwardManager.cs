@@ -1,0 +1,7 @@
+/// <summary>
+/// The daily login award.
+/// </summary>
+public class LoginAwardManager : Singleton<LoginAwardManager>
+{
+    public object awardInfo;
+}

@@ -1,0 +1,8 @@
+public enum MoleType
+{
+    Normal,
+    AddPoint,
+    DoublePoint,
+    ReducePoint,
+    AddTime,
+}

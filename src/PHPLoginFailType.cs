@@ -1,0 +1,11 @@
+public enum PHPLoginFailType
+{
+    NetworkError,
+    VersionOld,
+    ServerMaintenance,
+    NormalFeedback,
+    PurchaseFeedback,
+    BirthdayDateFormatError,
+    AgeNotMatch,
+    RequireBirthday,
+}

@@ -1,0 +1,6 @@
+public enum PicUpLoadType
+{
+    StartUpload,
+    UploadSuccess,
+    UploadFailed,
+}

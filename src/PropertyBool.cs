@@ -1,0 +1,6 @@
+/// <summary>
+/// A selection flag of a list item.
+/// </summary>
+public class PropertyBool
+{
+}

@@ -1,0 +1,9 @@
+namespace ShareData
+{
+    /// <summary>
+    /// The event's ranking.
+    /// </summary>
+    public class WhackAMoleRankInfo
+    {
+    }
+}

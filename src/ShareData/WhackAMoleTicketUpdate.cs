@@ -1,0 +1,7 @@
+namespace ShareData
+{
+    public class WhackAMoleTicketUpdate
+    {
+        public uint total_ticket_num;
+    }
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Takes the swipes on a page set.
+/// </summary>
+public class SlipEvent : MonoBehaviour
+{
+}

@@ -1,0 +1,7 @@
+public enum SlotMachineState
+{
+    SlotDefault,
+    SlotRequire,
+    SlotRun,
+    SlotEnd,
+}

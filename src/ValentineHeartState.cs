@@ -1,0 +1,6 @@
+public enum ValentineHeartState
+{
+    Hide,
+    Normal,
+    Stay,
+}

@@ -1,0 +1,8 @@
+/// <summary>
+/// Which folder a versioned file belongs to.
+/// </summary>
+public enum VersionFileType
+{
+    ConfigFile,
+    LocalizationFile,
+}

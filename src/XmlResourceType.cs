@@ -1,0 +1,6 @@
+public enum XmlResourceType
+{
+    kXmlResourceTypeVipConfig,
+    kXmlResourceTypeDailyTask,
+    kXmlResourceTypeDailyTaskVip,
+}
