@@ -28,3 +28,33 @@ public abstract class EngineTest : IDisposable
         target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).SetValue(target, value);
     }
 }
+
+/// <summary>The server stand-in, started once on the port the shipped Server settings name,
+/// with its stored data in a folder of its own.</summary>
+public static class TestServer
+{
+    static GameServer.StandInServer server;
+
+    public static GameServer.StandInServer Instance
+    {
+        get
+        {
+            if (server == null)
+            {
+                string data = Path.Combine(Path.GetTempPath(), "game-server-" + Guid.NewGuid().ToString("N"));
+                CopyDir(Path.Combine(AppContext.BaseDirectory, "data"), data);
+                server = new GameServer.StandInServer(8090, data);
+                server.Start();
+                Environment.SetEnvironmentVariable("WWW_HOST_MAP", "game-router.example=127.0.0.1:8090,logs.example=127.0.0.1:8090");
+            }
+            return server;
+        }
+    }
+
+    static void CopyDir(string from, string to)
+    {
+        Directory.CreateDirectory(to);
+        foreach (var file in Directory.GetFiles(from)) File.Copy(file, Path.Combine(to, Path.GetFileName(file)));
+        foreach (var dir in Directory.GetDirectories(from)) CopyDir(dir, Path.Combine(to, Path.GetFileName(dir)));
+    }
+}

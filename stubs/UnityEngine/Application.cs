@@ -139,11 +139,11 @@ namespace UnityEngine
         public static ScriptableObject CreateInstance(Type type) { return (ScriptableObject)Activator.CreateInstance(type, true); }
     }
 
-    /// <summary>Loads assets from the Resources folder beside the build: a ScriptableObject from
-    /// Resources/&lt;path&gt;.json, filling fields by name as Unity's serializer does.</summary>
+    /// <summary>Loads assets shipped beside the build (the StreamingAssets folder): a
+    /// ScriptableObject from &lt;path&gt;.json, filling fields by name as Unity's serializer does.</summary>
     public static class Resources
     {
-        public static string Root { get { return Path.Combine(AppContext.BaseDirectory, "Resources"); } }
+        public static string Root { get { return Application.streamingAssetsPath; } }
         public static T Load<T>(string path) where T : Object { return (T)Load(path, typeof(T)); }
         public static Object Load(string path) { return Load(path, typeof(Object)); }
         public static Object Load(string path, Type type)

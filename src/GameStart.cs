@@ -1,0 +1,28 @@
+using System.Collections;
+using UnityEngine;
+
+/// <summary>
+/// The start of the game, as the first scene has it: reads the configs, then the strings.
+/// </summary>
+public class GameStart : MonoBehaviour
+{
+    public float configsTimeout = 10f;
+
+    IEnumerator Start()
+    {
+        DispatcherBehavior dispatcher = DispatcherBehavior.Instance;
+        Log.PrintLog("reading configs", LogChannel.Normal);
+        Configs.Instance.Read();
+        float deadline = Time.time + configsTimeout;
+        yield return new WaitUntil(() => Configs.Instance.isFinished || Time.time > deadline);
+        if (!Configs.Instance.isFinished)
+        {
+            Log.PrintLogError("the configs could not be read; the start stops here");
+            yield break;
+        }
+        Log.PrintLog("configs read", LogChannel.Normal);
+        LocalizeString.Instance.StartLocalization();
+        yield return new WaitUntil(() => LocalizeString.Instance.isFinished);
+        Log.PrintLog("strings read", LogChannel.Localization);
+    }
+}
