@@ -22,9 +22,12 @@ public class IOSAcountsManager : MonoBehaviorSingleton<IOSAcountsManager>
         throw new NotImplementedException("Android and iOS guest logins, the social login, and the account records");
     }
 
+    /// <summary>
+    /// The strings of the device's language, for the WORLD version's first start.
+    /// </summary>
     public string GetDefaultResourceSuffix()
     {
-        throw new NotImplementedException("Android and iOS guest logins, the social login, and the account records");
+        return LocalizeString.DeviceLangaugaToResourceSuffix();
     }
 
     public bool IsNeedChangeToServer(string bindAppId)

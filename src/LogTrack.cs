@@ -1,12 +1,10 @@
-using System;
-
+/// <summary>
+/// Shows an error as a popup, where the build turns error popups on.
+/// </summary>
 public class LogTrack
 {
-    /// <summary>
-    /// Shows an error on screen where the build wants error popups.
-    /// </summary>
     public static void ShowErrorMsg(string message)
     {
-        throw new NotImplementedException("AMF calls to the game's web server; crash log upload and report; server log");
+        MonoBehaviorSingleton<PopupsManager>.Instance.ShowMessage("LogTrack", message);
     }
 }

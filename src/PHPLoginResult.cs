@@ -5,7 +5,8 @@ public class PHPLoginResult
 {
     /// <summary>
     /// The same layout as the uuid replies: returnNo, returnMsg and the data fields. errorCode -1
-    /// marks text that is not XML.
+    /// marks text that is not XML. An upload_log element is the server's log upload task, handed
+    /// to CrashLog.
     /// </summary>
     public static LoginResult ParseXml(string text)
     {
@@ -46,6 +47,13 @@ public class PHPLoginResult
                                 break;
                             case "show_select_gender":
                                 result.show_select_gender = int.Parse(subEl.Value);
+                                break;
+                            case "upload_log":
+                                UploadLogFlag flag = new UploadLogFlag();
+                                flag.task = (string)subEl.Element("task");
+                                flag.startTimeStamp = (long?)subEl.Element("start") ?? 0;
+                                flag.endTimeStamp = (long?)subEl.Element("end") ?? 0;
+                                MonoBehaviorSingleton<CrashLog>.Instance.flag = flag;
                                 break;
                         }
                     }

@@ -111,4 +111,26 @@ public class ProtocolTests
         var packed = Ionic.Zlib.ZlibStream.CompressString("<rows><row><id>1</id></row></rows>");
         Assert.Equal("<rows><row><id>1</id></row></rows>", HttpRequests.DecodeZLib(packed));
     }
+
+    [Fact]
+    public void AmfCallIsAmf0OnTheWire()
+    {
+        var message = new Fuel.AmfNet.Message();
+        message.Bodies.Add(new Fuel.AmfNet.Body("log", "TexasLog", "/3", new object[] { "t", 1.5, new byte[] { 7 } }));
+        var stream = new System.IO.MemoryStream();
+        new Fuel.AmfNet.Serializer(stream).SerializeBodies(message);
+        byte[] expected = {
+            0, 0, 0, 0, 0, 1,
+            0, 12, (byte)'T', (byte)'e', (byte)'x', (byte)'a', (byte)'s', (byte)'L', (byte)'o', (byte)'g', (byte)'.', (byte)'l', (byte)'o', (byte)'g',
+            0, 2, (byte)'/', (byte)'3',
+            0, 0, 0, 22,
+            10, 0, 0, 0, 3,
+            2, 0, 1, (byte)'t',
+            0, 0x3F, 0xF8, 0, 0, 0, 0, 0, 0,
+            0x11, 0x0C, 3, 7 };
+        Assert.Equal(expected, stream.ToArray());
+        var back = new Fuel.AmfNet.Deserializer(new System.IO.MemoryStream(expected)).DeserializeBodies();
+        Assert.Equal("/3", back.Bodies[0].Target);
+        Assert.Equal(new object[] { "t", 1.5, new byte[] { 7 } }, ((System.Collections.ArrayList)back.Bodies[0].Param).ToArray());
+    }
 }

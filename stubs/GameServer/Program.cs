@@ -14,7 +14,7 @@ namespace GameServer
             var server = new StandInServer(port, null);
             server.Start();
             Console.WriteLine("game server stand-in on 127.0.0.1:" + port);
-            Thread.Sleep(Timeout.Infinite);
+            Thread.Sleep(System.Threading.Timeout.Infinite);
         }
     }
 }

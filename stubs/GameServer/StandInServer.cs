@@ -40,6 +40,7 @@ namespace GameServer
             this.dataDir = dataDir ?? Path.Combine(AppContext.BaseDirectory, "data");
             listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
             routes["/IOS/determine_game_server.php"] = DetermineGameServer;
+            AddAmfRoutes();
         }
 
         public void Start()
@@ -70,7 +71,8 @@ namespace GameServer
             try
             {
                 string path = context.Request.Url.AbsolutePath;
-                reply = routes.TryGetValue(path, out var route) ? route(context.Request) : File(path);
+                string folder = path.Substring(0, path.LastIndexOf('/') + 1);
+                reply = routes.TryGetValue(path, out var route) || routes.TryGetValue(folder, out route) ? route(context.Request) : File(path);
             }
             catch (Exception e)
             {
