@@ -12,13 +12,19 @@ public class AccountBindingManager : MonoBehaviorSingleton<AccountBindingManager
     {
     }
 
+    /// <summary>
+    /// Offers to bind the guest account; isShow shows the offer now.
+    /// </summary>
     public void AccountBinding(bool isShow)
     {
-        throw new NotImplementedException("Guest login to the game server, logout, and the login failure paths");
+        if (isShow)
+        {
+            MonoBehaviorSingleton<PopupsManager>.Instance.ShowMessage("AccountBinding", uuid);
+        }
     }
 
     public void ResetBindingButtonState()
     {
-        throw new NotImplementedException("Guest login to the game server, logout, and the login failure paths");
+        Log.PrintLog("guest account " + uuid, LogChannel.HttpLogin);
     }
 }

@@ -7,7 +7,7 @@ public class AdjustManager : Singleton<AdjustManager>
 {
     public void ReportLogin()
     {
-        throw new NotImplementedException("Guest login to the game server, logout, and the login failure paths");
+        Log.PrintLog("attribution: login", LogChannel.Normal);
     }
 
     public void ReportBuyIAP(string productId)

@@ -8,8 +8,11 @@ public class AdsManager : Singleton<AdsManager>
     public int adsEnabled;
     public int version;
 
+    /// <summary>
+    /// The ads service is not here: it stays off.
+    /// </summary>
     public void InitAdvertiseInfo()
     {
-        throw new NotImplementedException("Guest login to the game server, logout, and the login failure paths");
+        Log.PrintLog("ads enabled " + adsEnabled + ", version " + version, LogChannel.Normal);
     }
 }

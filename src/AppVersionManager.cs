@@ -1,20 +1,32 @@
 using System;
+using System.Collections.Generic;
+using LocalizeKeys;
 
 public class AppVersionManager
 {
+    /// <summary>
+    /// Whether the app is older than the lowest version the login reply allows.
+    /// </summary>
     public static bool VersionIsOldMustUpdate(LoginResult loginResult)
     {
-        throw new NotImplementedException("Guest login to the game server, logout, and the login failure paths");
+        Version lowest;
+        Version current;
+        return Version.TryParse(loginResult.min_version, out lowest) && Version.TryParse(ApplicationManager.AppVersion(), out current)
+            && current < lowest;
     }
 
     public static void VersionOldMustUpdateTip()
     {
-        throw new NotImplementedException("Guest login to the game server, logout, and the login failure paths");
+        MonoBehaviorSingleton<PopupsManager>.Instance.ShowMessage("VersionOld", LocalizeString.LocalizeStringKey(CommonKeys.versionUpdate),
+            null, null, new KeyValuePair<ButtonIndex, string>(ButtonIndex.Ok, LocalizeString.LocalizeStringKey("OK")));
     }
 
+    /// <summary>
+    /// The tip of a newer version; this build knows of none.
+    /// </summary>
     public static void VersionUpdateTips()
     {
-        throw new NotImplementedException("Guest login to the game server, logout, and the login failure paths");
+        Log.PrintLog("app version " + ApplicationManager.AppVersion(), LogChannel.Normal);
     }
 
     public static string GetServiceEmail()

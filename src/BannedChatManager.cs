@@ -1,12 +1,14 @@
-using System;
+using System.Collections.Generic;
 
 /// <summary>
 /// The players this player has muted.
 /// </summary>
 public class BannedChatManager : Singleton<BannedChatManager>
 {
+    public List<uint> bannedIds = new List<uint>();
+
     public void ClearList()
     {
-        throw new NotImplementedException("Guest login to the game server, logout, and the login failure paths");
+        bannedIds.Clear();
     }
 }

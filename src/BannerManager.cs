@@ -1,5 +1,3 @@
-using System;
-
 /// <summary>
 /// Banners across the top of the screen.
 /// </summary>
@@ -7,6 +5,6 @@ public class BannerManager : Singleton<BannerManager>
 {
     public void ShowNormalBannerText(string text)
     {
-        throw new NotImplementedException("Guest login to the game server, logout, and the login failure paths");
+        MonoBehaviorSingleton<PopupsManager>.Instance.ShowMessage("Banner", text);
     }
 }

@@ -8,7 +8,7 @@ public class BigSlotRankActivityManager : Singleton<BigSlotRankActivityManager>
 {
     public void RequireConfig()
     {
-        throw new NotImplementedException("Guest login to the game server, logout, and the login failure paths");
+        MonoBehaviorSingleton<AMFManager>.Instance.BigSlotMachineActivityRank();
     }
 
     public void BigSlotRankingAwardResult(IDictionary data)

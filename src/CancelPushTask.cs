@@ -1,7 +1,5 @@
-using System;
-
 /// <summary>
-/// Stops the pushes to this device before logging out.
+/// Asks the web server to stop the pushes to this device before logging out.
 /// </summary>
 public class CancelPushTask : BaseTask
 {
@@ -11,6 +9,7 @@ public class CancelPushTask : BaseTask
 
     public override void Execute()
     {
-        throw new NotImplementedException("Guest login to the game server, logout, and the login failure paths");
+        AMFManager.Instance.CancelIOSPush();
+        TaskManager.Instance.TaskCompleted(taskName);
     }
 }

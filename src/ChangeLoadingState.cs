@@ -1,7 +1,8 @@
-using System;
+using UnityEngine;
+using UnityEngine.UI;
 
 /// <summary>
-/// Shows or hides the loading screen.
+/// Shows or hides the loading screen, a Text under the task manager that shows the progress.
 /// </summary>
 public class ChangeLoadingState : BaseTask
 {
@@ -15,6 +16,26 @@ public class ChangeLoadingState : BaseTask
 
     public override void Execute()
     {
-        throw new NotImplementedException("Guest login to the game server, logout, and the login failure paths");
+        SetLoading(state);
+        TaskManager.Instance.TaskCompleted(taskName);
+    }
+
+    public static void SetLoading(LoadingState state)
+    {
+        Transform loading = TaskManager.Instance.transform.Find("Loading");
+        if (state == LoadingState.Null)
+        {
+            if (loading != null)
+            {
+                Object.Destroy(loading.gameObject);
+            }
+            return;
+        }
+        if (loading == null)
+        {
+            GameObject go = new GameObject("Loading");
+            go.transform.SetParent(TaskManager.Instance.transform, false);
+            go.AddComponent<Text>();
+        }
     }
 }

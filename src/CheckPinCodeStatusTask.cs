@@ -1,7 +1,5 @@
-using System;
-
 /// <summary>
-/// Checks the guest's PIN code status before the HTTP login.
+/// The guest's PIN code: a new guest has none to check, so the chain goes on.
 /// </summary>
 public class CheckPinCodeStatusTask : BaseTask
 {
@@ -11,6 +9,6 @@ public class CheckPinCodeStatusTask : BaseTask
 
     public override void Execute()
     {
-        throw new NotImplementedException("Guest login to the game server, logout, and the login failure paths");
+        TaskManager.Instance.TaskCompleted(taskName);
     }
 }

@@ -1,4 +1,4 @@
-using System;
+using UnityEngine;
 
 /// <summary>
 /// The device's id and system version.
@@ -7,11 +7,11 @@ public class DeviceInfomation : Singleton<DeviceInfomation>
 {
     public string DeviceUniqueIdentifier
     {
-        get { throw new NotImplementedException("Guest login to the game server, logout, and the login failure paths"); }
+        get { return SystemInfo.deviceUniqueIdentifier; }
     }
 
     public string SystemVersion
     {
-        get { throw new NotImplementedException("Guest login to the game server, logout, and the login failure paths"); }
+        get { return SystemInfo.operatingSystem; }
     }
 }

@@ -7,7 +7,7 @@ public class FBEvent
 {
     public static void LogCompletedRegistrationEvent(string registrationMethod)
     {
-        throw new NotImplementedException("Guest login to the game server, logout, and the login failure paths");
+        Log.PrintLog("social analytics: registration " + registrationMethod, LogChannel.FBLogin);
     }
 
     public static void LogPurchasedEvent(string productId)

@@ -2,7 +2,8 @@ using System.Collections;
 using UnityEngine;
 
 /// <summary>
-/// The start of the game, as the first scene has it: reads the configs, then the strings.
+/// The start of the game, as the first scene has it: reads the configs, then the strings, then
+/// logs in the way the player did last.
 /// </summary>
 public class GameStart : MonoBehaviour
 {
@@ -24,5 +25,6 @@ public class GameStart : MonoBehaviour
         LocalizeString.Instance.StartLocalization();
         yield return new WaitUntil(() => LocalizeString.Instance.isFinished);
         Log.PrintLog("strings read", LogChannel.Localization);
+        LoginManager.Instance.StartLogin();
     }
 }

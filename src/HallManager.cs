@@ -7,6 +7,6 @@ public class HallManager : Singleton<HallManager>
 {
     public void ShowSelectGender()
     {
-        throw new NotImplementedException("Guest login to the game server, logout, and the login failure paths");
+        MonoBehaviorSingleton<PopupsManager>.Instance.ShowMessage("SelectGender", LocalizeString.LocalizeStringKey(LocalizeKeys.ProfileKeys.changeGenderTip));
     }
 }

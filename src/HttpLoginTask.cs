@@ -1,7 +1,5 @@
-using System;
-
 /// <summary>
-/// Logs in to the web server.
+/// Logs in to the web server; LoginManager.PHPLoginSuccess completes it.
 /// </summary>
 public class HttpLoginTask : BaseTask
 {
@@ -11,6 +9,13 @@ public class HttpLoginTask : BaseTask
 
     public override void Execute()
     {
-        throw new NotImplementedException("Guest login to the game server, logout, and the login failure paths");
+        if (Player.Instance.PlayerLoginType == Config.LoginType.kLoginTypeFb)
+        {
+            LoginManager.Instance.PlayerLogin_FB();
+        }
+        else
+        {
+            LoginManager.Instance.PlayerLogin_UUID();
+        }
     }
 }

@@ -1,12 +1,27 @@
 using System;
+using System.Collections;
 using System.Text;
 using UnityEngine;
 
 public class HttpRequests
 {
+    /// <summary>
+    /// Requests a URL (http or file://) on the file manager's coroutine and hands the reply over.
+    /// </summary>
     public static void StartHttpRequest(string url, string tag, FileManager.ReadFileComleted callback)
     {
-        throw new NotImplementedException("Daily tasks: configs, status, rewards and the task panel");
+        MonoBehaviorSingleton<FileManager>.Instance.StartCoroutine(Request(url, tag, callback));
+    }
+
+    private static IEnumerator Request(string url, string tag, FileManager.ReadFileComleted callback)
+    {
+        WWW www = new WWW(url);
+        yield return www;
+        if (callback != null)
+        {
+            callback(www, tag);
+        }
+        www.Dispose();
     }
 
     public static void StartHttpRequestCheckUUID(string url, string tag, FileManager.ReadFileComleted callback)

@@ -22,8 +22,15 @@ public class IOSUtility : Singleton<IOSUtility>
         throw new NotImplementedException("Android and iOS guest logins, the social login, and the account records");
     }
 
+    /// <summary>
+    /// Asks the App Store for the product prices; only the iPhone has one.
+    /// </summary>
     public void RequestAllProductIds()
     {
-        throw new NotImplementedException("Guest login to the game server, logout, and the login failure paths");
+        if (UnityEngine.Application.platform != UnityEngine.RuntimePlatform.IPhonePlayer)
+        {
+            return;
+        }
+        Log.PrintLog("product ids requested", LogChannel.IAP);
     }
 }

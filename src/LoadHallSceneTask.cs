@@ -1,5 +1,3 @@
-using System;
-
 /// <summary>
 /// Loads the lobby.
 /// </summary>
@@ -11,6 +9,7 @@ public class LoadHallSceneTask : BaseTask
 
     public override void Execute()
     {
-        throw new NotImplementedException("Guest login to the game server, logout, and the login failure paths");
+        SceneLoaderManager.LoadNoTaskOnlyScene("Hall");
+        TaskManager.Instance.TaskCompleted(taskName);
     }
 }

@@ -1,5 +1,3 @@
-using System;
-
 /// <summary>
 /// Loads the login scene.
 /// </summary>
@@ -11,6 +9,7 @@ public class LoadLoginSceneTask : BaseTask
 
     public override void Execute()
     {
-        throw new NotImplementedException("Guest login to the game server, logout, and the login failure paths");
+        SceneLoaderManager.LoadNoTaskOnlyScene("Login");
+        TaskManager.Instance.TaskCompleted(taskName);
     }
 }

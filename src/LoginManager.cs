@@ -41,6 +41,7 @@ public class LoginManager : MonoBehaviorSingleton<LoginManager>
 
     public override void Init()
     {
+        phpLoginController = gameObject.AddComponent<PHPLoginController>();
     }
 
     /// <summary>

@@ -12,4 +12,5 @@ public class LoginResult
     public string game_server_port;
     public string bind_app_id;
     public int show_select_gender;
+    public string min_version;
 }

@@ -5,8 +5,13 @@ using System;
 /// </summary>
 public class MessageManager : Singleton<MessageManager>
 {
+    /// <summary>
+    /// The last system message the player has seen.
+    /// </summary>
+    public int alreadySeeId;
+
     public void GetAlreadySeeId()
     {
-        throw new NotImplementedException("Guest login to the game server, logout, and the login failure paths");
+        alreadySeeId = UnityEngine.PlayerPrefs.GetInt("AlreadySeeMessageId", 0);
     }
 }

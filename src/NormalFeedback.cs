@@ -1,4 +1,5 @@
-using System;
+using System.Collections.Generic;
+using LocalizeKeys;
 
 public class NormalFeedback
 {
@@ -7,6 +8,7 @@ public class NormalFeedback
     /// </summary>
     public static void ShowNormalFeedback()
     {
-        throw new NotImplementedException("Guest login to the game server, logout, and the login failure paths");
+        MonoBehaviorSingleton<PopupsManager>.Instance.ShowMessage("NormalFeedback", LocalizeString.LocalizeStringKey(FeedbackKeys.desc),
+            LocalizeString.LocalizeStringKey(FeedbackKeys.title), null, new KeyValuePair<ButtonIndex, string>(ButtonIndex.Ok, LocalizeString.LocalizeStringKey("OK")));
     }
 }

@@ -9,6 +9,7 @@ public class PHPLoginController : MonoBehaviour {
     private bool isLoginning = false;
     void Awake()
     {
+        phpLoginObj = gameObject;
         Singleton<EventSystem>.Instance.loginSceneLoadCompleteHandler += LoginSceneLoadComplete;
     }
 

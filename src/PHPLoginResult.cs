@@ -45,6 +45,9 @@ public class PHPLoginResult
                             case "bind_app_id":
                                 result.bind_app_id = subEl.Value;
                                 break;
+                            case "min_version":
+                                result.min_version = subEl.Value;
+                                break;
                             case "show_select_gender":
                                 result.show_select_gender = int.Parse(subEl.Value);
                                 break;

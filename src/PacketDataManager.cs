@@ -1,10 +1,29 @@
 using System;
+using Model;
 
 /// <summary>
-/// Decodes the frames from the game server and hands each decoded object on with its command.
+/// Decodes the frames from the game server by command and hands each decoded object on.
 /// </summary>
 public class PacketDataManager : Singleton<PacketDataManager>
 {
     public delegate void SocketDataDecodeComplete(ushort cmd, object objectStruct);
     public SocketDataDecodeComplete SocketDataDecodeCompleteMethod;
+
+    public void Decode(byte[] frame)
+    {
+        ByteBuffer buffer = new ByteBuffer(frame);
+        ushort cmd = buffer.ReadUshort();
+        buffer.readIndex = 0;
+        object decoded = null;
+        switch (cmd)
+        {
+            case SocketManager.LoginCommand:
+                decoded = LoginSocketServerSucceseInfo.DecodeLogin(buffer);
+                break;
+        }
+        if (decoded != null && SocketDataDecodeCompleteMethod != null)
+        {
+            SocketDataDecodeCompleteMethod(cmd, decoded);
+        }
+    }
 }

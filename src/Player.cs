@@ -1,8 +1,10 @@
 using System;
 using Model;
+using UnityEngine;
 
 /// <summary>
-/// The player who is logged in.
+/// The player who is logged in. The login type and the token are kept across starts
+/// (PlayerPrefs); a token counts as valid once it was given in this session.
 /// </summary>
 public class Player : Singleton<Player>
 {
@@ -11,7 +13,6 @@ public class Player : Singleton<Player>
     public Action<byte> vipFlagChangedHandler;
 
     public uint UserId;
-    public string Token;
     public long tokenTime;
     public string FacebookId;
     public string FacebookToken;
@@ -24,7 +25,35 @@ public class Player : Singleton<Player>
     public bool isSitdown;
     public PlayerInfo playerInfo;
     public UserEx UserEx = new UserEx();
-    public Config.LoginType PlayerLoginType;
+
+    public Config.LoginType PlayerLoginType
+    {
+        get { return (Config.LoginType)PlayerPrefs.GetInt("PlayerLoginType", 0); }
+        set
+        {
+            PlayerPrefs.SetInt("PlayerLoginType", (int)value);
+            PlayerPrefs.Save();
+        }
+    }
+
+    public string Token
+    {
+        get { return PlayerPrefs.HasKey("Token") ? PlayerPrefs.GetString("Token") : null; }
+        set
+        {
+            if (string.IsNullOrEmpty(value))
+            {
+                PlayerPrefs.DeleteKey("Token");
+                tokenTime = 0;
+            }
+            else
+            {
+                PlayerPrefs.SetString("Token", value);
+                tokenTime = ApplicationManager.GetTimeStamp();
+            }
+            PlayerPrefs.Save();
+        }
+    }
 
     public bool IsSitdown
     {
@@ -38,6 +67,6 @@ public class Player : Singleton<Player>
 
     public bool IsTokenValid()
     {
-        throw new NotImplementedException("Guest login to the game server, logout, and the login failure paths");
+        return !string.IsNullOrEmpty(Token) && tokenTime > 0;
     }
 }

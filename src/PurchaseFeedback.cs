@@ -1,12 +1,14 @@
-using System;
+using System.Collections.Generic;
+using LocalizeKeys;
 
 public class PurchaseFeedback
 {
     /// <summary>
-    /// Tells a player blocked for a purchase to write to customer service.
+    /// Tells a player blocked for a purchase to send the purchase's documents.
     /// </summary>
     public static void ShowPurchaseFeedback()
     {
-        throw new NotImplementedException("Guest login to the game server, logout, and the login failure paths");
+        MonoBehaviorSingleton<PopupsManager>.Instance.ShowMessage("PurchaseFeedback", LocalizeString.LocalizeStringKey(FeedbackKeys.sendDocumentation),
+            LocalizeString.LocalizeStringKey(FeedbackKeys.title), null, new KeyValuePair<ButtonIndex, string>(ButtonIndex.Ok, LocalizeString.LocalizeStringKey("OK")));
     }
 }

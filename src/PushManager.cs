@@ -9,17 +9,29 @@ public class PushManager : Singleton<PushManager>
 
     public void StartupUploadPushToken()
     {
-        throw new NotImplementedException("Guest login to the game server, logout, and the login failure paths");
+        if (!string.IsNullOrEmpty(FcmToken))
+        {
+            MonoBehaviorSingleton<AMFManager>.Instance.UpdateMobilePushToken(FcmToken);
+        }
     }
 
+    /// <summary>
+    /// Takes the app link the game was opened with (PurchaseCallback keeps it).
+    /// </summary>
     public void ParseApplinkData()
     {
-        throw new NotImplementedException("Guest login to the game server, logout, and the login failure paths");
+        if (UnityEngine.PlayerPrefs.HasKey("Applink"))
+        {
+            Log.PrintLog("applink: " + UnityEngine.PlayerPrefs.GetString("Applink"), LogChannel.Applink);
+            UnityEngine.PlayerPrefs.DeleteKey("Applink");
+        }
     }
 
+    /// <summary>
+    /// The iPhone's push that opened the game; there is none elsewhere.
+    /// </summary>
     public void ParseRemoteNotifIOS()
     {
-        throw new NotImplementedException("Guest login to the game server, logout, and the login failure paths");
     }
 
     public void UpdateMobilePushToken(string token)

@@ -1,7 +1,5 @@
-using System;
-
 /// <summary>
-/// Closes the socket to the game server.
+/// Closes the socket to the game server, with no reconnect.
 /// </summary>
 public class SocketDisconnectTask : BaseTask
 {
@@ -11,6 +9,8 @@ public class SocketDisconnectTask : BaseTask
 
     public override void Execute()
     {
-        throw new NotImplementedException("Guest login to the game server, logout, and the login failure paths");
+        SocketManager.Instance.needReconnect = false;
+        SocketManager.Instance.DisconnectSocket();
+        TaskManager.Instance.TaskCompleted(taskName);
     }
 }

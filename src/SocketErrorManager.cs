@@ -1,22 +1,34 @@
-using System;
+using System.Collections.Generic;
+using LocalizeKeys;
 
 /// <summary>
-/// What the player sees when the connection fails or the server is down.
+/// What the player sees when the connection fails or the server is down: a popup with an OK.
 /// </summary>
 public class SocketErrorManager : Singleton<SocketErrorManager>
 {
     public void NetworkError()
     {
-        throw new NotImplementedException("Guest login to the game server, logout, and the login failure paths");
+        MonoBehaviorSingleton<PopupsManager>.Instance.ShowMessage("NetworkError", LocalizeString.LocalizeStringKey(NetErrorKeys.netConnectFail),
+            null, null, new KeyValuePair<ButtonIndex, string>(ButtonIndex.Ok, LocalizeString.LocalizeStringKey("OK")));
     }
 
-    public void NetworkErrorTasks(bool isReconnect)
+    /// <summary>
+    /// Drops the running chain and shows the network error, back in the login scene when toLogin.
+    /// </summary>
+    public void NetworkErrorTasks(bool toLogin)
     {
-        throw new NotImplementedException("Guest login to the game server, logout, and the login failure paths");
+        MonoBehaviorSingleton<TaskManager>.Instance.ForceCancelTask();
+        if (toLogin)
+        {
+            SceneLoaderManager.LoadNoTaskOnlyScene("Login");
+        }
+        NetworkError();
     }
 
     public void ServerMaintenance()
     {
-        throw new NotImplementedException("Guest login to the game server, logout, and the login failure paths");
+        SceneLoaderManager.LoadNoTaskOnlyScene("Login");
+        MonoBehaviorSingleton<PopupsManager>.Instance.ShowMessage("ServerMaintenance", LocalizeString.LocalizeStringKey(CommonKeys.maintainAlert),
+            null, null, new KeyValuePair<ButtonIndex, string>(ButtonIndex.Ok, LocalizeString.LocalizeStringKey("OK")));
     }
 }

@@ -1,7 +1,6 @@
-using System;
-
 /// <summary>
-/// Logs in to the game server over the socket.
+/// Logs in to the game server over the socket, unless the HTTP login already did; the login reply
+/// (LoginManager.LoginSuccessResetData) completes it.
 /// </summary>
 public class SocketLoginTask : BaseTask
 {
@@ -11,6 +10,9 @@ public class SocketLoginTask : BaseTask
 
     public override void Execute()
     {
-        throw new NotImplementedException("Guest login to the game server, logout, and the login failure paths");
+        if (!SocketManager.Instance.IsSocketConnect())
+        {
+            LoginManager.Instance.ExecuteSocketLogin();
+        }
     }
 }

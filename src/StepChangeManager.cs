@@ -7,6 +7,6 @@ public class StepChangeManager : Singleton<StepChangeManager>
 {
     public void SendStepChange(StepChange step)
     {
-        throw new NotImplementedException("Guest login to the game server, logout, and the login failure paths");
+        MonoBehaviorSingleton<AMFManager>.Instance.StepChange(step.ToString());
     }
 }

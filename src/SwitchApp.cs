@@ -17,8 +17,12 @@ public class SwitchApp : MonoBehaviorSingleton<SwitchApp>
     {
     }
 
+    /// <summary>
+    /// Notes when the config was last asked for.
+    /// </summary>
     public void GetSwitchAppConfig()
     {
-        throw new NotImplementedException("Guest login to the game server, logout, and the login failure paths");
+        result = new SwitchAppResult();
+        result.lastRequestTime = ApplicationManager.GetTimeStamp();
     }
 }

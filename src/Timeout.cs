@@ -1,13 +1,39 @@
 using System;
 using UnityEngine;
 
-public class Timeout
+/// <summary>
+/// Calls back once a time has passed on its object, unless removed before.
+/// </summary>
+public class Timeout : MonoBehaviour
 {
+    private float left;
+    private Action callback;
+
+    public static void AddTimeout(GameObject go, float seconds, Action callback)
+    {
+        Timeout timeout = go.AddComponent<Timeout>();
+        timeout.left = seconds;
+        timeout.callback = callback;
+    }
+
     /// <summary>
-    /// Stops the timeout running on the object.
+    /// Stops the timeouts running on the object.
     /// </summary>
     public static void RemoveTimeout(GameObject go)
     {
-        throw new NotImplementedException("Guest login to the game server, logout, and the login failure paths");
+        foreach (Timeout timeout in go.GetComponents<Timeout>())
+        {
+            DestroyImmediate(timeout);
+        }
+    }
+
+    void Update()
+    {
+        left -= Time.deltaTime;
+        if (left <= 0)
+        {
+            DestroyImmediate(this);
+            callback();
+        }
     }
 }

@@ -1,5 +1,3 @@
-using System;
-
 /// <summary>
 /// Unloads the current scene.
 /// </summary>
@@ -11,6 +9,7 @@ public class UnloadSceneTask : BaseTask
 
     public override void Execute()
     {
-        throw new NotImplementedException("Guest login to the game server, logout, and the login failure paths");
+        SceneLoaderManager.Instance.UnloadScene();
+        TaskManager.Instance.TaskCompleted(taskName);
     }
 }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using UnityEngine;
 
 /// <summary>
 /// Waits a while; the starter runs Wait as a coroutine.
@@ -17,11 +18,12 @@ public class WaitTask : BaseTask
 
     public override void Execute()
     {
-        throw new NotImplementedException("Guest login to the game server, logout, and the login failure paths");
+        starter(this);
     }
 
     public IEnumerator Wait()
     {
-        throw new NotImplementedException("Guest login to the game server, logout, and the login failure paths");
+        yield return new WaitForSeconds(time);
+        TaskManager.Instance.TaskCompleted(taskName);
     }
 }

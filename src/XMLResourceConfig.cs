@@ -1,9 +1,10 @@
 using System;
 using System.Collections.Generic;
+using System.Xml.Linq;
 
 /// <summary>
-/// The .res tables: loads them, keeps their rows and saves the server's bytes as the next local
-/// copy.
+/// The .res tables: loads the chest tables at login, keeps their rows, and saves the server's
+/// bytes of the other tables as their next local copy.
 /// </summary>
 public class XMLResourceConfig : Singleton<XMLResourceConfig>
 {
@@ -11,9 +12,54 @@ public class XMLResourceConfig : Singleton<XMLResourceConfig>
     public List<XMLConfig.Prop> chestList = new List<XMLConfig.Prop>();
     public List<XMLConfig.Prop> chestTreasureList = new List<XMLConfig.Prop>();
 
+    private int pending;
+    private bool allLoaded;
+
+    /// <summary>
+    /// Loads the chest and chest treasure tables from the server, then tells whether both came.
+    /// </summary>
     public void RequestAllXMLConfig()
     {
-        throw new NotImplementedException("Guest login to the game server, logout, and the login failure paths");
+        pending = 2;
+        allLoaded = true;
+        RequestTable(ServerFileNameDefault.chestFile, chestList, row => new XMLConfig.Chest());
+        RequestTable(ServerFileNameDefault.chestTreasureFile, chestTreasureList, row => new XMLConfig.ChestTreasure
+        {
+            chestId = int.Parse((string)row.Element("chest_id")),
+            objectType = int.Parse((string)row.Element("object_type")),
+            tId = int.Parse((string)row.Element("tid")),
+            amount = int.Parse((string)row.Element("amount")),
+        });
+    }
+
+    private void RequestTable(string file, List<XMLConfig.Prop> rows, Func<XElement, XMLConfig.Prop> make)
+    {
+        HttpRequests.StartHttpRequest(ServerAddressManager.GetResourceUrl("config/" + file), file, (www, tag) =>
+        {
+            if (string.IsNullOrEmpty(www.error))
+            {
+                byte[] buffer = www.bytes;
+                HttpRequests.Decrypt(buffer);
+                rows.Clear();
+                foreach (XElement row in XElement.Parse(HttpRequests.DecodeZLib(buffer)).Elements("row"))
+                {
+                    XMLConfig.Prop prop = make(row);
+                    prop.id = int.Parse((string)row.Element("id"));
+                    prop.name = (string)row.Element("name");
+                    rows.Add(prop);
+                }
+            }
+            else
+            {
+                Log.PrintLog("table " + tag + " error: " + www.error, LogChannel.Configs);
+                allLoaded = false;
+            }
+            pending--;
+            if (pending == 0 && XMLResourceConfigRequestComplatedDelegate != null)
+            {
+                XMLResourceConfigRequestComplatedDelegate(allLoaded);
+            }
+        });
     }
 
     public void RequestResourceDataSuccess(XmlResourceType type, byte[] bytes, bool isLoadFromServer)

@@ -144,7 +144,8 @@ public class AmfTests : EngineTest
         try { Debug.LogException(new InvalidOperationException("boom")); }
         finally { DevelopmentManager.ErrorPopup = false; }
         Assert.Contains("boom", GameObject.Find("LogTrack").GetComponentInChildren<Text>().text);
+        int popups = PopupsManager.Instance.GetComponentsInChildren<Transform>().Length;
         Debug.LogException(new InvalidOperationException("quiet"));
-        Assert.Single(PopupsManager.Instance.GetComponentsInChildren<Transform>(), t => t.name == "LogTrack");
+        Assert.Equal(popups, PopupsManager.Instance.GetComponentsInChildren<Transform>().Length);
     }
 }

@@ -13,6 +13,13 @@ public abstract class EngineTest : IDisposable
     protected EngineTest()
     {
         Engine.Reset();
+        foreach (var type in typeof(Player).Assembly.GetTypes())
+        {
+            var singleton = type.BaseType;
+            if (singleton != null && singleton.IsGenericType && singleton.GetGenericTypeDefinition() == typeof(Singleton<>))
+                singleton.GetField("instance", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
+        }
+        Application.reachability = NetworkReachability.ReachableViaLocalAreaNetwork;
         Engine.Boot(dataPath);
     }
 
@@ -49,6 +56,13 @@ public static class TestServer
             }
             return server;
         }
+    }
+
+    /// <summary>Stops the server; the next use starts a new one with fresh state.</summary>
+    public static void Stop()
+    {
+        server?.Stop();
+        server = null;
     }
 
     static void CopyDir(string from, string to)

@@ -41,17 +41,20 @@ namespace GameServer
             listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
             routes["/IOS/determine_game_server.php"] = DetermineGameServer;
             AddAmfRoutes();
+            AddLoginRoutes();
         }
 
         public void Start()
         {
             listener.Start();
+            StartSocket();
             Task.Run(Listen);
         }
 
         public void Stop()
         {
             listener.Stop();
+            socketListener.Stop();
         }
 
         async Task Listen()
@@ -86,13 +89,21 @@ namespace GameServer
             response.Close();
         }
 
-        /// <summary>The stored files under data/, at the same path after the resource base.</summary>
+        /// <summary>The stored files under data/, at the same path after the resource base; a .res
+        /// table is made from the .xml of its name.</summary>
         Reply File(string path)
         {
             const string resourceBase = "/data/flash/assets/";
             if (!path.StartsWith(resourceBase)) return Reply.NotFound();
             string file = Path.GetFullPath(Path.Combine(dataDir, path.Substring(resourceBase.Length)));
-            if (!file.StartsWith(Path.GetFullPath(dataDir)) || !System.IO.File.Exists(file)) return Reply.NotFound();
+            if (!file.StartsWith(Path.GetFullPath(dataDir))) return Reply.NotFound();
+            string table = Path.ChangeExtension(file, ".xml");
+            if (file.EndsWith(".res") && System.IO.File.Exists(table))
+            {
+                // A .res table is its XML rows, zlib-compressed.
+                return new Reply { body = Ionic.Zlib.ZlibStream.CompressString(System.IO.File.ReadAllText(table)), contentType = "application/octet-stream" };
+            }
+            if (!System.IO.File.Exists(file)) return Reply.NotFound();
             return new Reply { body = System.IO.File.ReadAllBytes(file), contentType = "application/octet-stream" };
         }
 

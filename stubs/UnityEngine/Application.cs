@@ -131,6 +131,22 @@ namespace UnityEngine
         }
     }
 
+    /// <summary>The device: an id kept under persistentDataPath (made once), and the system.</summary>
+    public static class SystemInfo
+    {
+        public static string deviceUniqueIdentifier
+        {
+            get
+            {
+                var file = Path.Combine(Application.persistentDataPath, "device-id");
+                if (!File.Exists(file)) File.WriteAllText(file, Guid.NewGuid().ToString("N"));
+                return File.ReadAllText(file);
+            }
+        }
+        public static string operatingSystem { get { return System.Runtime.InteropServices.RuntimeInformation.OSDescription; } }
+        public static string deviceModel { get { return "Desktop"; } }
+    }
+
     public static class SleepTimeout { public const int NeverSleep = -1; public const int SystemSetting = -2; }
 
     public class ScriptableObject : Object

@@ -1,5 +1,5 @@
 // Stand-in for Unity's scene manager (scenes are names only) and the Android Java bridge, which
-// reaches no phone: each call is recorded and answered with a plain default.
+// reaches no phone: each call is recorded and answered with a plain default (permissions granted).
 using System;
 using System.Collections.Generic;
 
@@ -54,7 +54,14 @@ namespace UnityEngine
             calls.Add(className + "." + method + "(" + string.Join(",", args ?? new object[0]) + ")");
         }
         public void Call(string methodName, params object[] args) { Record(methodName, args); }
-        public T Call<T>(string methodName, params object[] args) { Record(methodName, args); return Default<T>(); }
+        /// <summary>What a permission check answers; a test's own call may refuse.</summary>
+        public static bool permissionsGranted = true;
+        public T Call<T>(string methodName, params object[] args)
+        {
+            Record(methodName, args);
+            if (typeof(T) == typeof(bool) && methodName.Contains("Permission")) return (T)(object)permissionsGranted;
+            return Default<T>();
+        }
         public void CallStatic(string methodName, params object[] args) { Record(methodName, args); }
         public T CallStatic<T>(string methodName, params object[] args) { Record(methodName, args); return Default<T>(); }
         public T Get<T>(string fieldName) { return Default<T>(); }
