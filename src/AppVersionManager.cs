@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using LocalizeKeys;
+using UnityEngine;
 
 public class AppVersionManager
 {
@@ -29,13 +30,16 @@ public class AppVersionManager
         Log.PrintLog("app version " + ApplicationManager.AppVersion(), LogChannel.Normal);
     }
 
+    /// <summary>
+    /// Customer service's address at the region's domain.
+    /// </summary>
     public static string GetServiceEmail()
     {
-        throw new NotImplementedException("Android and iOS guest logins, the social login, and the account records");
+        return "service@" + MonoBehaviorSingleton<Configs>.Instance.OriginalConfigsData.domain;
     }
 
     public static void SendEmail(string mailTo, string subject, string body)
     {
-        throw new NotImplementedException("Android and iOS guest logins, the social login, and the account records");
+        Application.OpenURL(mailTo + "?subject=" + WWW.EscapeURL(subject) + "&body=" + WWW.EscapeURL(body));
     }
 }

@@ -1,12 +1,10 @@
-using System;
-
 public class CountryVersionUtility
 {
     /// <summary>
-    /// Whether the country's own version of the app is running.
+    /// Whether the country has a version of its own in the configs.
     /// </summary>
     public static bool CountryVersionIsActive(Country country)
     {
-        throw new NotImplementedException("Android and iOS guest logins, the social login, and the account records");
+        return country != Country.Unknown && !string.IsNullOrEmpty(MonoBehaviorSingleton<Configs>.Instance.GetAppNameFromCountry(country));
     }
 }

@@ -1,7 +1,7 @@
 using System;
 
 /// <summary>
-/// Runs a callback when its turn comes.
+/// Runs a callback when its turn comes, then completes.
 /// </summary>
 public class DelayCallbackTask : BaseTask
 {
@@ -14,6 +14,7 @@ public class DelayCallbackTask : BaseTask
 
     public override void Execute()
     {
-        throw new NotImplementedException("Login that resumes a table or the side game");
+        callback();
+        TaskManager.Instance.TaskCompleted(taskName);
     }
 }

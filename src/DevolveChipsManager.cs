@@ -1,7 +1,7 @@
-using System;
+using System.Collections.Generic;
 
 /// <summary>
-/// Moving a guest account's chips to the social account.
+/// Moving a guest account's chips to the social account, offered after the social login.
 /// </summary>
 public class DevolveChipsManager : Singleton<DevolveChipsManager>
 {
@@ -9,6 +9,14 @@ public class DevolveChipsManager : Singleton<DevolveChipsManager>
 
     public void DevolveChipsTip()
     {
-        throw new NotImplementedException("Android and iOS guest logins, the social login, and the account records");
+        string uuid = MonoBehaviorSingleton<AccountBindingManager>.Instance.uuid;
+        Singleton<BoxMangager>.Instance.CreateConfirmBox(LocalizeString.LocalizeStringKey(LocalizeKeys.TransferKeys.transferToFb), null, false, PopupType.None,
+            (tag, index) =>
+            {
+                if (index == ButtonIndex.Right)
+                {
+                    MonoBehaviorSingleton<AMFManager>.Instance.DevolveChips(uuid);
+                }
+            });
     }
 }

@@ -1,7 +1,5 @@
-using System;
-
 /// <summary>
-/// Gets the social network's token.
+/// Gets the social network's session; LoginManager.GetFbSessionCallBack completes it.
 /// </summary>
 public class FBLoginTask : BaseTask
 {
@@ -11,6 +9,6 @@ public class FBLoginTask : BaseTask
 
     public override void Execute()
     {
-        throw new NotImplementedException("Android and iOS guest logins, the social login, and the account records");
+        LoginManager.Instance.FBLogin();
     }
 }

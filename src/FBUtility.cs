@@ -1,17 +1,26 @@
-using System;
+using System.Collections.Generic;
+using Facebook.Unity;
 
 /// <summary>
-/// The social network's SDK (a sign-in service that is not here).
+/// The social network's sign-in: its session goes to LoginManager.GetFbSessionCallBack.
 /// </summary>
 public class FBUtility : Singleton<FBUtility>
 {
     public void CallFBInit()
     {
-        throw new NotImplementedException("Android and iOS guest logins, the social login, and the account records");
+        FB.Init(() => FB.LogInWithReadPermissions(new List<string> { "public_profile" }, result =>
+        {
+            if (result.Cancelled || result.AccessToken == null)
+            {
+                MonoBehaviorSingleton<LoginManager>.Instance.GetFbSessionCallBack(null, null, result.Error ?? "cancelled");
+                return;
+            }
+            MonoBehaviorSingleton<LoginManager>.Instance.GetFbSessionCallBack(result.AccessToken.UserId, result.AccessToken.TokenString, result.Error);
+        }));
     }
 
     public void CallFBLogout()
     {
-        throw new NotImplementedException("Android and iOS guest logins, the social login, and the account records");
+        FB.LogOut();
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 
 /// <summary>
 /// The player's messages to customer service.
@@ -10,13 +11,24 @@ public class FeedbackManage : Singleton<FeedbackManage>
         throw new NotImplementedException("Activities: the event list, its socket messages and the award texts");
     }
 
+    /// <summary>
+    /// Sends a message, with a picture when there is one.
+    /// </summary>
     public void SendFeedback(string title, string content, object picture)
     {
-        throw new NotImplementedException("Android and iOS guest logins, the social login, and the account records");
+        if (picture == null)
+        {
+            MonoBehaviorSingleton<AMFManager>.Instance.SendFeedback(title, content);
+        }
+        else
+        {
+            MonoBehaviorSingleton<AMFManager>.Instance.SendFeedbackWithPicture(title, content, picture);
+        }
     }
 
     public void ShowFeedbackView()
     {
-        throw new NotImplementedException("Android and iOS guest logins, the social login, and the account records");
+        MonoBehaviorSingleton<PopupsManager>.Instance.ShowMessage("FeedbackView", LocalizeString.LocalizeStringKey(LocalizeKeys.FeedbackKeys.submitProblem),
+            null, null, new KeyValuePair<ButtonIndex, string>(ButtonIndex.Ok, LocalizeString.LocalizeStringKey("OK")));
     }
 }

@@ -26,12 +26,12 @@ public class HttpRequests
 
     public static void StartHttpRequestCheckUUID(string url, string tag, FileManager.ReadFileComleted callback)
     {
-        throw new NotImplementedException("Android and iOS guest logins, the social login, and the account records");
+        StartHttpRequest(url, tag, callback);
     }
 
     public static void StartHttpRequestChangeUUID(string url, string tag, FileManager.ReadFileComleted callback)
     {
-        throw new NotImplementedException("Android and iOS guest logins, the social login, and the account records");
+        StartHttpRequest(url, tag, callback);
     }
 
     /// <summary>

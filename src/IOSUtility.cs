@@ -1,7 +1,11 @@
 using System;
+using System.Collections.Generic;
+using LitJson;
+using UnityEngine;
 
 /// <summary>
-/// The iOS side of the app (the phone's native plugin).
+/// The iOS side of the app: the device's model and name, and the login request made natively so
+/// the reply's headers come back with it.
 /// </summary>
 public class IOSUtility : Singleton<IOSUtility>
 {
@@ -9,17 +13,30 @@ public class IOSUtility : Singleton<IOSUtility>
 
     public string Model()
     {
-        throw new NotImplementedException("Android and iOS guest logins, the social login, and the account records");
+        return SystemInfo.deviceModel;
     }
 
     public string Nickname()
     {
-        throw new NotImplementedException("Android and iOS guest logins, the social login, and the account records");
+        return WWW.EscapeURL(SystemInfo.deviceName);
     }
 
+    /// <summary>
+    /// Requests the login URL; the reply goes to loginResponesHandler as JSON with
+    /// readResponseHeaders and responseData.
+    /// </summary>
     public void Login(string url)
     {
-        throw new NotImplementedException("Android and iOS guest logins, the social login, and the account records");
+        HttpRequests.StartHttpRequest(url, null, (www, tag) =>
+        {
+            IOSPHPLoginResult result = new IOSPHPLoginResult();
+            result.readResponseHeaders = www.responseHeaders;
+            result.responseData = string.IsNullOrEmpty(www.error) ? www.text : null;
+            if (loginResponesHandler != null)
+            {
+                loginResponesHandler(JsonMapper.ToJson(result));
+            }
+        });
     }
 
     /// <summary>

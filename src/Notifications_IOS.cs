@@ -1,12 +1,11 @@
-using System;
-
 /// <summary>
-/// The iOS push token (the phone's native side).
+/// The iOS push token, kept where the push registration left it (PlayerPrefs "DevToken"); none
+/// before a registration.
 /// </summary>
 public class Notifications_IOS
 {
     public static string GetDevToken()
     {
-        throw new NotImplementedException("Android and iOS guest logins, the social login, and the account records");
+        return UnityEngine.PlayerPrefs.GetString("DevToken", string.Empty);
     }
 }

@@ -130,6 +130,8 @@ public class AmfTests : EngineTest
     [Fact]
     public void ServerLogAndErrorPopup()
     {
+        AmfLog.logCmdData.Clear();
+        lock (TestServer.Instance.serverLog) TestServer.Instance.serverLog.Clear();
         AmfLog.Log(AmfLog.SlotMachine, "spin");
         AmfLog.AddLogCmdData(new byte[] { 9, 0x0A, 0xFF, 9 }, 1, 2);
         AmfLog.AddLogCmdData(new byte[] { 1 }, 0, 1);

@@ -29,6 +29,9 @@ namespace GameServer
         void AddLoginRoutes()
         {
             routes["/android/login.php"] = HttpLogin;
+            routes["/android/uuid_check.php"] = UuidCheck;
+            routes["/android/uuid_change.php"] = UuidChange;
+            routes["/android/fb_accounts_check.php"] = FBAccountsCheck;
             amfMethods["TexasPoker.stepChange"] = (a, args) => null;
             amfMethods["TexasUser.getCustomProfileStatus"] = (a, args) => new Dictionary<string, object> { { "pic_custom", 0.0 }, { "nickname_custom", 0.0 } };
             amfMethods["TexasActivity.bigSlotMachineActivityRank"] = (a, args) => new System.Collections.ArrayList();
@@ -38,10 +41,17 @@ namespace GameServer
             socketCommands[4300] = (a, body) => new ByteBuffer();
         }
 
+        /// <summary>The query of every login, as sent.</summary>
+        public readonly List<string> loginQueries = new List<string>();
+
         Reply HttpLogin(HttpListenerRequest request)
         {
+            lock (loginQueries) loginQueries.Add(request.Url.Query);
             if (garbleLogin) return Reply.Text("login service busy");
-            string uuid = request.QueryString["uuid"] ?? "";
+            string fbid = request.QueryString["fbid"];
+            // A social login is the account of the social id; its token must be the session's.
+            if (!string.IsNullOrEmpty(fbid) && string.IsNullOrEmpty(request.QueryString["fbtoken"])) return Reply.Text("<root><returnNo>-5</returnNo></root>", "text/xml");
+            string uuid = string.IsNullOrEmpty(fbid) ? request.QueryString["uuid"] ?? "" : "fb:" + fbid;
             if (maintenance) return Reply.Text("<root><returnNo>-2</returnNo><returnMsg>maintenance</returnMsg></root>", "text/xml");
             Account account = Login(uuid);
             string returnNo = refusals.TryGetValue(uuid, out var refusal) ? refusal : "0";
@@ -53,6 +63,52 @@ namespace GameServer
             var reply = Reply.Text(xml, "text/xml");
             reply.headers["Set-Cookie"] = "session=" + account.token + "; path=/";
             return reply;
+        }
+
+        static Reply Xml(string returnNo, string data = "")
+        {
+            return Reply.Text("<root><returnNo>" + returnNo + "</returnNo><returnMsg></returnMsg><data>" + data + "</data></root>", "text/xml");
+        }
+
+        /// <summary>Whether an account logs in with the uuid: 0 with its uid, -3 none, -1 no uuid.</summary>
+        Reply UuidCheck(HttpListenerRequest request)
+        {
+            string uuid = request.QueryString["uuid"];
+            if (string.IsNullOrEmpty(uuid)) return Xml("-1");
+            Account account;
+            lock (accountsLock) account = accounts.Find(a => a.uuid == uuid);
+            return account == null ? Xml("-3") : Xml("0", "<uid>" + account.uid + "</uid>");
+        }
+
+        /// <summary>Moves an account from its old uuid to the new one: 0 with a new token, or the
+        /// change error (-6 parameters, -1 no such user, -3 old uuid not the user's, -9 new uuid
+        /// in use).</summary>
+        Reply UuidChange(HttpListenerRequest request)
+        {
+            string oldUuid = request.QueryString["old_uuid"], newUuid = request.QueryString["new_uuid"];
+            if (!uint.TryParse(request.QueryString["uid"], out var uid) || string.IsNullOrEmpty(oldUuid) || string.IsNullOrEmpty(newUuid)) return Xml("-6");
+            Account account = ByUid(uid);
+            if (account == null) return Xml("-1");
+            lock (accountsLock)
+            {
+                if (account.uuid != oldUuid) return Xml("-3");
+                if (accounts.Exists(a => a.uuid == newUuid)) return Xml("-9");
+                account.uuid = newUuid;
+                account.token = Guid.NewGuid().ToString("N");
+            }
+            var reply = Xml("0", "<uid>" + account.uid + "</uid><token>" + account.token + "</token>");
+            reply.headers["Set-Cookie"] = "session=" + account.token + "; path=/";
+            return reply;
+        }
+
+        /// <summary>The region apps a social account has played, as JSON.</summary>
+        Reply FBAccountsCheck(HttpListenerRequest request)
+        {
+            Account account;
+            lock (accountsLock) account = accounts.Find(a => a.uuid == "fb:" + request.QueryString["fbid"]);
+            var apps = new List<object>();
+            if (account != null) foreach (var app in account.fbApps) apps.Add(new { fb_app_id = app });
+            return Reply.Text(System.Text.Json.JsonSerializer.Serialize(new { data = new { apps } }), "application/json");
         }
 
         void StartSocket()

@@ -145,6 +145,7 @@ namespace UnityEngine
         }
         public static string operatingSystem { get { return System.Runtime.InteropServices.RuntimeInformation.OSDescription; } }
         public static string deviceModel { get { return "Desktop"; } }
+        public static string deviceName { get { return Environment.MachineName; } }
     }
 
     public static class SleepTimeout { public const int NeverSleep = -1; public const int SystemSetting = -2; }
