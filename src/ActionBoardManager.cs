@@ -1,4 +1,3 @@
-using System;
 using Model;
 
 /// <summary>
@@ -6,8 +5,14 @@ using Model;
 /// </summary>
 public class ActionBoardManager : Singleton<ActionBoardManager>
 {
+    public PlayerLoginAndEnterRoomInfo enterRoomInfo;
+
+    /// <summary>
+    /// Takes the table the player logged back in to.
+    /// </summary>
     public void PlayerLoginEnterRoom(PlayerLoginAndEnterRoomInfo info)
     {
-        throw new NotImplementedException("Login that resumes a table or the side game");
+        enterRoomInfo = info;
+        Log.PrintLog("back at table " + info.roomInfo.roomId, LogChannel.Normal);
     }
 }

@@ -1,5 +1,3 @@
-using System;
-
 /// <summary>
 /// Loads the side game's scene.
 /// </summary>
@@ -11,6 +9,7 @@ public class LoadMultipleGuessCardSceneTask : BaseTask
 
     public override void Execute()
     {
-        throw new NotImplementedException("Login that resumes a table or the side game");
+        SceneLoaderManager.LoadNoTaskOnlyScene("MultipleGuessCard");
+        TaskManager.Instance.TaskCompleted(taskName);
     }
 }

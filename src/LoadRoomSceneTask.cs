@@ -1,5 +1,3 @@
-using System;
-
 /// <summary>
 /// Loads the table scene.
 /// </summary>
@@ -11,6 +9,7 @@ public class LoadRoomSceneTask : BaseTask
 
     public override void Execute()
     {
-        throw new NotImplementedException("Login that resumes a table or the side game");
+        SceneLoaderManager.LoadNoTaskOnlyScene("Room");
+        TaskManager.Instance.TaskCompleted(taskName);
     }
 }

@@ -1,7 +1,5 @@
-using System;
-
 /// <summary>
-/// Asks for the side game's config.
+/// Asks for the side game's config; its reply completes the task.
 /// </summary>
 public class MultipleGuessCardConfigTask : BaseTask
 {
@@ -11,6 +9,6 @@ public class MultipleGuessCardConfigTask : BaseTask
 
     public override void Execute()
     {
-        throw new NotImplementedException("Login that resumes a table or the side game");
+        MultipleGuessCardManager.Instance.Request(MultipleGuessCardManager.ConfigCommand);
     }
 }

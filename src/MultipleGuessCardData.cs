@@ -1,5 +1,3 @@
-using System;
-
 /// <summary>
 /// The multiple-guess-card side game as a feature: enable says whether the server offers it.
 /// </summary>
@@ -11,6 +9,6 @@ public class MultipleGuessCardData : Feature<MultipleGuessCardData>
 
     public override void Logout()
     {
-        throw new NotImplementedException("Login that resumes a table or the side game");
+        enable = false;
     }
 }

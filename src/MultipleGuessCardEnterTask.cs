@@ -1,7 +1,5 @@
-using System;
-
 /// <summary>
-/// Enters the side game.
+/// Enters the side game; the reply completes the task.
 /// </summary>
 public class MultipleGuessCardEnterTask : BaseTask
 {
@@ -11,6 +9,6 @@ public class MultipleGuessCardEnterTask : BaseTask
 
     public override void Execute()
     {
-        throw new NotImplementedException("Login that resumes a table or the side game");
+        MultipleGuessCardManager.Instance.Request(MultipleGuessCardManager.EnterCommand);
     }
 }

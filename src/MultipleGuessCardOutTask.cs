@@ -1,7 +1,5 @@
-using System;
-
 /// <summary>
-/// Leaves the side game.
+/// Leaves the side game; the reply completes the task.
 /// </summary>
 public class MultipleGuessCardOutTask : BaseTask
 {
@@ -11,6 +9,6 @@ public class MultipleGuessCardOutTask : BaseTask
 
     public override void Execute()
     {
-        throw new NotImplementedException("Login that resumes a table or the side game");
+        MultipleGuessCardManager.Instance.Request(MultipleGuessCardManager.OutCommand);
     }
 }

@@ -1,7 +1,6 @@
-using System;
-
 /// <summary>
-/// Loads what the side game's scene needs.
+/// Loads what the side game's scene needs; its views are placeholders, so there is nothing to wait
+/// for.
 /// </summary>
 public class MultipleGuessCardPreloadTask : BaseTask
 {
@@ -11,6 +10,6 @@ public class MultipleGuessCardPreloadTask : BaseTask
 
     public override void Execute()
     {
-        throw new NotImplementedException("Login that resumes a table or the side game");
+        TaskManager.Instance.TaskCompleted(taskName);
     }
 }

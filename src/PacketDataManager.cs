@@ -20,6 +20,17 @@ public class PacketDataManager : Singleton<PacketDataManager>
             case SocketManager.LoginCommand:
                 decoded = LoginSocketServerSucceseInfo.DecodeLogin(buffer);
                 break;
+            case SocketManager.LoginInRoomCommand:
+                decoded = PlayerLoginAndEnterRoomInfo.Decode(buffer);
+                break;
+            case MultipleGuessCardManager.InRoomFlag:
+                decoded = MGCardGameInRoomFlag.Decode(buffer);
+                break;
+            case MultipleGuessCardManager.ConfigCommand:
+            case MultipleGuessCardManager.EnterCommand:
+            case MultipleGuessCardManager.OutCommand:
+                decoded = MultipleGuessCardResult.Decode(buffer);
+                break;
         }
         if (decoded != null && SocketDataDecodeCompleteMethod != null)
         {

@@ -1,13 +1,14 @@
-using System;
 using System.Collections.Generic;
 
 /// <summary>
-/// Works out the player's hand from the dealt cards.
+/// The cards the player's hand is worked out from: the hole cards, then the board's.
 /// </summary>
 public class PokerTypeCalculate : Singleton<PokerTypeCalculate>
 {
+    public List<Poker> pokers = new List<Poker>();
+
     public void AddPokers(List<Poker> pokers)
     {
-        throw new NotImplementedException("Login that resumes a table or the side game");
+        this.pokers.AddRange(pokers);
     }
 }

@@ -1,4 +1,3 @@
-using System;
 using Model;
 
 /// <summary>
@@ -9,9 +8,26 @@ public class RoomDataCenter : Singleton<RoomDataCenter>
     public uint? roomId;
     public Config.RoomType? roomType;
     public Blind blind = new Blind();
+    public RoomInfo roomInfo;
 
+    /// <summary>
+    /// Takes the table's snapshot; the player is seated when one of the taken seats is theirs.
+    /// </summary>
     public void ResetRoomData(RoomInfo roomInfo)
     {
-        throw new NotImplementedException("Login that resumes a table or the side game");
+        this.roomInfo = roomInfo;
+        roomId = roomInfo.roomId;
+        roomType = (Config.RoomType)roomInfo.roomType;
+        blind = new Blind();
+        blind.smallBlind = roomInfo.smallBlind;
+        blind.bigBlind = roomInfo.bigBlind;
+        Player.Instance.isSitdown = false;
+        for (int i = 0; i < roomInfo.currentPlayers && i < roomInfo.playersStatus.Count; i++)
+        {
+            if (Player.Instance.IsMe(roomInfo.playersStatus[i].userId))
+            {
+                Player.Instance.isSitdown = true;
+            }
+        }
     }
 }

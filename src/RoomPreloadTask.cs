@@ -1,7 +1,5 @@
-using System;
-
 /// <summary>
-/// Loads what the table scene needs.
+/// Loads what the table scene needs; its views are placeholders, so there is nothing to wait for.
 /// </summary>
 public class RoomPreloadTask : BaseTask
 {
@@ -11,6 +9,6 @@ public class RoomPreloadTask : BaseTask
 
     public override void Execute()
     {
-        throw new NotImplementedException("Login that resumes a table or the side game");
+        TaskManager.Instance.TaskCompleted(taskName);
     }
 }

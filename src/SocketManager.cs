@@ -13,6 +13,7 @@ using UnityEngine;
 public class SocketManager : MonoBehaviorSingleton<SocketManager>
 {
     public const ushort LoginCommand = 24580;
+    public const ushort LoginInRoomCommand = 24581;
     public bool needReconnect = true;
 
     private TcpClient client;

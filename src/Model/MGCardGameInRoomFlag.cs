@@ -7,5 +7,15 @@ namespace Model
     {
         public SocketHeader header;
         public byte flag;
+
+        public static MGCardGameInRoomFlag Decode(ByteBuffer buffer)
+        {
+            MGCardGameInRoomFlag info = new MGCardGameInRoomFlag();
+            info.header = SocketDecode.DecodeHeader(buffer);
+            int readIndex = buffer.readIndex;
+            info.flag = buffer.ReadByte();
+            buffer.readIndex = readIndex + info.header.bodyLen;
+            return info;
+        }
     }
 }

@@ -23,6 +23,9 @@ namespace GameServer
         public byte[] uploadedLog;
         /// <summary>The social network apps (app ids) the social account has played.</summary>
         public readonly List<string> fbApps = new List<string>();
+        /// <summary>The table the player sits at, if any.</summary>
+        public Table table;
+        public bool inSideGame;
     }
 
     public partial class StandInServer

@@ -39,6 +39,7 @@ namespace GameServer
             amfMethods["TexasUser.updateMobilePushToken"] = (a, args) => null;
             socketCommands[4100] = (a, body) => new ByteBuffer();
             socketCommands[4300] = (a, body) => new ByteBuffer();
+            AddRoomCommands();
         }
 
         /// <summary>The query of every login, as sent.</summary>
@@ -181,7 +182,20 @@ namespace GameServer
                             account = ByToken(token);
                             if (account == null || account.uid != uid) return;
                             lock (sessions) sessions[uid] = stream;
-                            reply = PlayerInfo(account);
+                            if (account.inSideGame)
+                            {
+                                var flag = new ByteBuffer();
+                                flag.WriteByte(1);
+                                var flagFrame = Frame(16645, flag);
+                                lock (stream) stream.Write(flagFrame, 0, flagFrame.Length);
+                            }
+                            reply = new ByteBuffer();
+                            if (account.table != null)
+                            {
+                                cmd = LoginInRoomCommand;
+                                WriteTable(reply, account.table);
+                            }
+                            reply.WriteBytes(PlayerInfo(account).ToArray());
                         }
                         else if (account != null && socketCommands.TryGetValue(cmd, out var command))
                         {
