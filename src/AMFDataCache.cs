@@ -42,6 +42,10 @@ public class AMFDataCache : Singleton<AMFDataCache>
         {
             worldRankingList = (ArrayList)result["data"];
         }
+        if (className == AMFKeys.AMF_CLASS_TEXASACTIVITY && methodName == AMFKeys.AMF_METHOD_TEXASACTIVITY_GETMOBILEACTIVITYSTATUS)
+        {
+            Singleton<ActivityManager>.Instance.ParseActivityData(result);
+        }
         if (AMFDataCacheParsedComplatedDelegate != null)
         {
             AMFDataCacheParsedComplatedDelegate(className, methodName);

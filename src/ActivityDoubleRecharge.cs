@@ -1,13 +1,14 @@
-using System;
 using System.Collections;
 
 /// <summary>
-/// The double recharge event.
+/// The double recharge event: keeps the last payment result for its views.
 /// </summary>
 public class ActivityDoubleRecharge : Singleton<ActivityDoubleRecharge>
 {
+    public IDictionary lastPayment;
+
     public void DoubleChargeResult(IDictionary data)
     {
-        throw new NotImplementedException("Activities: the event list, its socket messages and the award texts");
+        lastPayment = data;
     }
 }

@@ -1,6 +1,6 @@
 /// <summary>
 /// Event ids as the server sends them in the event list ("id"). The challenge is 1000
-/// (ActivityManager.HaveChallenge).
+/// (ActivityManager.HaveChallenge); the four-king challenge is that event.
 /// </summary>
 public enum ActivityType
 {
@@ -32,6 +32,6 @@ public enum ActivityType
     kActivityTypeSitAndGoPointsRanking = 26,
     kActivityTypeWhackAHole2018 = 27,
     kActivityTypeFillInvitationCode = 28,
-    kActivityChallengeFourKing = 29,
     kActivityChallenge = 1000,
+    kActivityChallengeFourKing = kActivityChallenge,
 }

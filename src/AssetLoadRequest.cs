@@ -1,18 +1,26 @@
-using System;
 using UnityEngine;
 
 /// <summary>
-/// A loaded asset bundle: the objects and sprites in it by name.
+/// A loaded asset bundle: its prefabs and sprites by name. The art is blank placeholders.
 /// </summary>
 public class AssetLoadRequest
 {
-    public UnityEngine.Object GetObject(string assetName)
+    public string bundleName;
+
+    public AssetLoadRequest(string bundleName)
     {
-        throw new NotImplementedException("Activities: the event list, its socket messages and the award texts");
+        this.bundleName = bundleName;
+    }
+
+    public Object GetObject(string assetName)
+    {
+        return Resources.Load<GameObject>(assetName);
     }
 
     public Sprite GetSprite(string assetName)
     {
-        throw new NotImplementedException("Activities: the event list, its socket messages and the award texts");
+        Sprite sprite = Sprite.Create(new Texture2D(64, 64), new Rect(0, 0, 64, 64), new Vector2(0.5f, 0.5f));
+        sprite.name = assetName;
+        return sprite;
     }
 }

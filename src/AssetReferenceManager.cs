@@ -1,17 +1,36 @@
-using System;
+using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// Counts which objects use which bundle, so a bundle is unloaded when the last one goes.
+/// Which objects use which bundle; a bundle whose users are all gone is unloaded.
 /// </summary>
 public class AssetReferenceManager : MonoBehaviorSingleton<AssetReferenceManager>
 {
+    private Dictionary<string, List<GameObject>> references = new Dictionary<string, List<GameObject>>();
+
     public override void Init()
     {
     }
 
     public void AddAssetReference(string bundleName, GameObject user)
     {
-        throw new NotImplementedException("Activities: the event list, its socket messages and the award texts");
+        if (!references.ContainsKey(bundleName))
+        {
+            references[bundleName] = new List<GameObject>();
+        }
+        references[bundleName].Add(user);
+    }
+
+    void Update()
+    {
+        foreach (string bundle in new List<string>(references.Keys))
+        {
+            references[bundle].RemoveAll(user => user == null);
+            if (references[bundle].Count == 0)
+            {
+                references.Remove(bundle);
+                MonoBehaviorSingleton<AssetManager>.Instance.Unload(bundle);
+            }
+        }
     }
 }

@@ -1,11 +1,13 @@
-using System;
 using System.Collections;
+using LocalizeKeys;
 
 /// <summary>
 /// The big slot ranking event.
 /// </summary>
 public class BigSlotRankActivityManager : Singleton<BigSlotRankActivityManager>
 {
+    public const string awardKey = "big_slot_machine_activity";
+
     public void RequireConfig()
     {
         MonoBehaviorSingleton<AMFManager>.Instance.BigSlotMachineActivityRank();
@@ -13,6 +15,6 @@ public class BigSlotRankActivityManager : Singleton<BigSlotRankActivityManager>
 
     public void BigSlotRankingAwardResult(IDictionary data)
     {
-        throw new NotImplementedException("Activities: the event list, its socket messages and the award texts");
+        Singleton<PrizesManager>.Instance.ShowRankAward(data, awardKey, BigSlotRankingKeys.getAward, BigSlotRankingKeys.award1);
     }
 }

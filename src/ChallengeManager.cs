@@ -1,5 +1,3 @@
-using System;
-
 /// <summary>
 /// The challenge event.
 /// </summary>
@@ -9,6 +7,6 @@ public class ChallengeManager : Singleton<ChallengeManager>
 
     public void RequestChallengeData()
     {
-        throw new NotImplementedException("Activities: the event list, its socket messages and the award texts");
+        MonoBehaviorSingleton<SocketManager>.Instance.SendPacket(ChallengeCode.RequestChallengeData());
     }
 }

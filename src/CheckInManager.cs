@@ -2,12 +2,15 @@ using System;
 using System.Collections;
 
 /// <summary>
-/// The check-in event.
+/// The check-in event: keeps its entry; an entry the server marks "stop" ends the event list.
 /// </summary>
 public class CheckInManager : Singleton<CheckInManager>
 {
+    public IDictionary data;
+
     public bool ParseActivity(IDictionary data)
     {
-        throw new NotImplementedException("Activities: the event list, its socket messages and the award texts");
+        this.data = data;
+        return data.Contains("stop") && Convert.ToInt32(data["stop"]) == 1;
     }
 }

@@ -1,12 +1,14 @@
-using System;
-
 /// <summary>
-/// The Christmas event.
+/// The Christmas event: keeps the last message of the socket for its views.
 /// </summary>
 public class ChristmasActivityManager : Singleton<ChristmasActivityManager>
 {
+    public ushort lastCmd;
+    public object lastData;
+
     public void SocketDataDecodeCompleted(ushort cmd, object objectStruct)
     {
-        throw new NotImplementedException("Activities: the event list, its socket messages and the award texts");
+        lastCmd = cmd;
+        lastData = objectStruct;
     }
 }

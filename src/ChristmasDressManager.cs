@@ -1,18 +1,20 @@
-using System;
 using System.Collections;
 
 /// <summary>
-/// The Christmas dress event.
+/// The Christmas dress event: keeps its entry and the last payment result.
 /// </summary>
 public class ChristmasDressManager : Singleton<ChristmasDressManager>
 {
+    public IDictionary data;
+    public IDictionary lastPayment;
+
     public void SetData(IDictionary data)
     {
-        throw new NotImplementedException("Activities: the event list, its socket messages and the award texts");
+        this.data = data;
     }
 
     public void RechargeResult(IDictionary data)
     {
-        throw new NotImplementedException("Activities: the event list, its socket messages and the award texts");
+        lastPayment = data;
     }
 }

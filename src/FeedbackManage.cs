@@ -6,9 +6,14 @@ using System.Collections.Generic;
 /// </summary>
 public class FeedbackManage : Singleton<FeedbackManage>
 {
+    /// <summary>
+    /// Customer service has answered; the feedback views show the mark.
+    /// </summary>
+    public bool hasNewFeedback;
+
     public void NewFeedback()
     {
-        throw new NotImplementedException("Activities: the event list, its socket messages and the award texts");
+        hasNewFeedback = true;
     }
 
     /// <summary>

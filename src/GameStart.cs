@@ -25,6 +25,7 @@ public class GameStart : MonoBehaviour
         LocalizeString.Instance.StartLocalization();
         yield return new WaitUntil(() => LocalizeString.Instance.isFinished);
         Log.PrintLog("strings read", LogChannel.Localization);
+        Singleton<ActivityManager>.Instance.Init();
         LoginManager.Instance.StartLogin();
     }
 }

@@ -3,17 +3,20 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// The gifts table and the gifts' icons.
+/// The gifts table (config_props_new.res, loaded with the other tables) and the gifts' icons.
 /// </summary>
 public class GiftManager : Singleton<GiftManager>
 {
     public XMLConfig.Gift GetGift(int id)
     {
-        throw new NotImplementedException("Activities: the event list, its socket messages and the award texts");
+        return (XMLConfig.Gift)Singleton<XMLResourceConfig>.Instance.giftList.Find(gift => gift.id == id);
     }
 
+    /// <summary>
+    /// The gift's icon, a blank placeholder texture.
+    /// </summary>
     public void GetGiftIconTexture2D(Image image, int id, Action<Texture2D> callback)
     {
-        throw new NotImplementedException("Activities: the event list, its socket messages and the award texts");
+        callback(GetGift(id) == null ? null : new Texture2D(64, 64));
     }
 }

@@ -1,13 +1,14 @@
-using System;
 using System.Collections;
 
 /// <summary>
-/// The hand reward event.
+/// The hand reward event: keeps its entry.
 /// </summary>
 public class HandReawardManager : Singleton<HandReawardManager>
 {
+    public IDictionary data;
+
     public void SetData(IDictionary data)
     {
-        throw new NotImplementedException("Activities: the event list, its socket messages and the award texts");
+        this.data = data;
     }
 }

@@ -1,14 +1,15 @@
-using System;
-
 /// <summary>
-/// The points lottery event.
+/// The points lottery event: keeps the last message of the socket for its views.
 /// </summary>
 public class IntegralLotteryManager : Singleton<IntegralLotteryManager>
 {
     public static bool isOpen;
+    public ushort lastCmd;
+    public object lastData;
 
     public void SocketDataDecodeCompleted(ushort cmd, object objectStruct)
     {
-        throw new NotImplementedException("Activities: the event list, its socket messages and the award texts");
+        lastCmd = cmd;
+        lastData = objectStruct;
     }
 }

@@ -1,7 +1,7 @@
 using System;
 
 /// <summary>
-/// The million shock event.
+/// The million shock event: on, its start and end, and the callback of the info request.
 /// </summary>
 public class MillionShockManager : Singleton<MillionShockManager>
 {
@@ -9,9 +9,11 @@ public class MillionShockManager : Singleton<MillionShockManager>
     public long startTime;
     public long endTime;
     public DateTime localEndDate;
+    public Action requestCallback;
 
     public void RequestActivityInfo(Action callback)
     {
-        throw new NotImplementedException("Activities: the event list, its socket messages and the award texts");
+        requestCallback = callback;
+        Log.PrintLog("million shock ends " + localEndDate, LogChannel.Normal);
     }
 }

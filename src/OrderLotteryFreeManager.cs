@@ -2,12 +2,12 @@ using System;
 using System.Collections;
 
 /// <summary>
-/// The order lottery free event.
+/// The order lottery free event: the time left (abm), and the broadcasts and payments it gets.
 /// </summary>
 public class OrderLotteryFreeManager : Singleton<OrderLotteryFreeManager>
 {
     /// <summary>
-    /// The event's time left, counted down.
+    /// The event's time left; LeftTimeSynedDlegate hears when it is set.
     /// </summary>
     public class LeftTimeInfo
     {
@@ -16,19 +16,22 @@ public class OrderLotteryFreeManager : Singleton<OrderLotteryFreeManager>
     }
 
     public LeftTimeInfo abm = new LeftTimeInfo();
+    public long leftTime;
+    public IDictionary lastBroadcast;
+    public IDictionary lastPayment;
 
     public void LeftTime(long leftTime)
     {
-        throw new NotImplementedException("Activities: the event list, its socket messages and the award texts");
+        this.leftTime = leftTime;
     }
 
     public void Broadcast(IDictionary data)
     {
-        throw new NotImplementedException("Activities: the event list, its socket messages and the award texts");
+        lastBroadcast = data;
     }
 
     public void ReChargeResult(IDictionary data)
     {
-        throw new NotImplementedException("Activities: the event list, its socket messages and the award texts");
+        lastPayment = data;
     }
 }

@@ -26,6 +26,15 @@ public class PacketDataManager : Singleton<PacketDataManager>
             case MultipleGuessCardManager.InRoomFlag:
                 decoded = MGCardGameInRoomFlag.Decode(buffer);
                 break;
+            case (ushort)ProtocolType.ActivityServerHasChange:
+                decoded = ActivityAwardInfo.Decode(buffer);
+                break;
+            case (ushort)ProtocolType.DelActivity:
+                decoded = ActivityManager.DecodeActivityEndData(buffer);
+                break;
+            case (ushort)ProtocolType.ActivityEnd:
+                decoded = ActivityEndData.Decode(buffer);
+                break;
             case MultipleGuessCardManager.ConfigCommand:
             case MultipleGuessCardManager.EnterCommand:
             case MultipleGuessCardManager.OutCommand:

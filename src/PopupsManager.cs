@@ -4,25 +4,39 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// Shows the popups as children of its own object: a view loaded for a PopupInfo, or a plain
-/// message with a Text and its buttons, named after the popup.
+/// Shows the popups as children of its own object. A queued PopupInfo waits its turn: one queued
+/// popup at a time, and only in a scene it may show in; then the loader of its type makes its view.
+/// Message popups (a Text and buttons) show at once.
 /// </summary>
 public class PopupsManager : MonoBehaviorSingleton<PopupsManager>
 {
+    private List<PopupInfo> queue = new List<PopupInfo>();
+    private PopupInfo loading;
+    private GameObject current;
+
     public override void Init()
     {
     }
 
-    /// <summary>
-    /// Loads the view of the popup's type, except in the login scene for one that may not show
-    /// there.
-    /// </summary>
     public void Add(PopupInfo info)
     {
-        if (!info.showInLogin && MonoBehaviorSingleton<SceneLoaderManager>.Instance.currentSceneName == "Login")
+        if (info.isQueue)
         {
-            return;
+            queue.Add(info);
         }
+        else
+        {
+            Load(info);
+        }
+    }
+
+    private static bool CanShow(PopupInfo info)
+    {
+        return info.showInLogin || MonoBehaviorSingleton<SceneLoaderManager>.Instance.currentSceneName != "Login";
+    }
+
+    private void Load(PopupInfo info)
+    {
         switch (info.type)
         {
             case PopupType.CommonActivity:
@@ -37,6 +51,24 @@ public class PopupsManager : MonoBehaviorSingleton<PopupsManager>
         }
     }
 
+    void Update()
+    {
+        if (loading != null || current != null)
+        {
+            return;
+        }
+        PopupInfo next = queue.Find(CanShow);
+        if (next != null)
+        {
+            queue.Remove(next);
+            loading = next;
+            Load(next);
+        }
+    }
+
+    /// <summary>
+    /// Puts a popup's view on screen, named after its type.
+    /// </summary>
     public void Add(GameObject popup, PopupInfo info)
     {
         if (popup.name.EndsWith("(Clone)"))
@@ -44,6 +76,11 @@ public class PopupsManager : MonoBehaviorSingleton<PopupsManager>
             popup.name = info.type.ToString();
         }
         popup.transform.SetParent(transform, false);
+        if (info == loading)
+        {
+            loading = null;
+            current = popup;
+        }
     }
 
     public void Remove(GameObject popup)
@@ -59,7 +96,7 @@ public class PopupsManager : MonoBehaviorSingleton<PopupsManager>
         Transform popup = transform.Find(name);
         if (popup != null)
         {
-            Destroy(popup.gameObject);
+            DestroyImmediate(popup.gameObject);
         }
     }
 

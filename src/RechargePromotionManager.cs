@@ -1,13 +1,16 @@
-using System;
 using System.Collections;
 
 /// <summary>
-/// The recharge promotion event.
+/// The recharge promotion event: keeps the entries it is given.
 /// </summary>
 public class RechargePromotionManager : Singleton<RechargePromotionManager>
 {
+    public ActivityBase activity;
+    public IDictionary data;
+
     public void ParseActivity(ActivityBase activity, IDictionary data)
     {
-        throw new NotImplementedException("Activities: the event list, its socket messages and the award texts");
+        this.activity = activity;
+        this.data = data;
     }
 }

@@ -1,13 +1,16 @@
-using System;
 using System.Collections;
 
 /// <summary>
-/// Objects sent to the player.
+/// Objects sent to the player: keeps the VIP experience card's result and its end.
 /// </summary>
 public class SendObjectsManager : Singleton<SendObjectsManager>
 {
+    public IDictionary vipExperience;
+    public long vipExperienceEndTime;
+
     public void SendVipExperienceSuccess(IDictionary data, long endTime)
     {
-        throw new NotImplementedException("Activities: the event list, its socket messages and the award texts");
+        vipExperience = data;
+        vipExperienceEndTime = endTime;
     }
 }

@@ -1,18 +1,21 @@
-using System;
 using System.Collections;
+using LocalizeKeys;
 
 /// <summary>
-/// The sit and go points ranking event.
+/// The sit and go points ranking event: its config entry and its ranking award.
 /// </summary>
 public class SitAndGoPointsRankingManager : Singleton<SitAndGoPointsRankingManager>
 {
+    public const string awardKey = "sitandgo_points_activity";
+    public IDictionary config;
+
     public void SitAndGoPointsRankingConfigInfo(IDictionary data)
     {
-        throw new NotImplementedException("Activities: the event list, its socket messages and the award texts");
+        config = data;
     }
 
     public void SitAndGoPointsRankingAwardResult(IDictionary data)
     {
-        throw new NotImplementedException("Activities: the event list, its socket messages and the award texts");
+        Singleton<PrizesManager>.Instance.ShowRankAward(data, awardKey, SitAndGoPointsRankingKeys.awardTitle, SitAndGoPointsRankingKeys.awardMsg1);
     }
 }

@@ -1,15 +1,16 @@
-using System;
 using System.Collections;
+using LocalizeKeys;
 
 /// <summary>
-/// The slot machine ranking event.
+/// The slot machine ranking event: its start and its ranking award.
 /// </summary>
 public class SlotMachineRankingManager : Singleton<SlotMachineRankingManager>
 {
+    public const string awardKey = "slot_machine_activity";
     public long startTime;
 
     public void SlotMachineRankingAwardResult(IDictionary data)
     {
-        throw new NotImplementedException("Activities: the event list, its socket messages and the award texts");
+        Singleton<PrizesManager>.Instance.ShowRankAward(data, awardKey, SlotMachineRankingKeys.getAward, SlotMachineRankingKeys.award1);
     }
 }

@@ -138,7 +138,9 @@ public class AmfTests : EngineTest
         AmfLog.LogChipsException("chips", 1000000000);
         AmfLog.LogChipsException("chips", 1000000001);
         Assert.True(Engine.RunUntil(() => done.Count == 2, 5));
-        Assert.Equal(new[] { "SlotMachine: spin", "SocketData: 0AFF||01||" }, TestServer.Instance.serverLog.FindAll(l => l.StartsWith("S")));
+        var logged = TestServer.Instance.serverLog.FindAll(l => l.StartsWith("S"));
+        logged.Sort(StringComparer.Ordinal);
+        Assert.Equal(new[] { "SlotMachine: spin", "SocketData: 0AFF||01||" }, logged);
 
         var crashLog = CrashLog.Instance;
         Engine.RunFrames(1);

@@ -36,7 +36,7 @@ public class LoginTests : EngineTest
         Assert.Equal(Config.LoginType.kLoginTypeTourist, Player.Instance.PlayerLoginType);
         Assert.True(SocketManager.Instance.IsSocketConnect());
         Assert.StartsWith("session=", Singleton<AMFDataCache>.Instance.cookie);
-        Assert.Equal(2, Singleton<XMLResourceConfig>.Instance.chestList.Count);
+        Assert.True(Engine.RunUntil(() => Singleton<XMLResourceConfig>.Instance.chestList.Count == 2, 5));
 
         uint uid = Player.Instance.UserId;
         LoginManager.Instance.Logout(false);

@@ -42,6 +42,7 @@ namespace GameServer
             routes["/IOS/determine_game_server.php"] = DetermineGameServer;
             AddAmfRoutes();
             AddLoginRoutes();
+            AddActivityRoutes();
         }
 
         public void Start()

@@ -173,11 +173,27 @@ namespace UnityEngine
                 asset.name = Path.GetFileName(path);
                 return asset;
             }
-            if (type == typeof(GameObject)) return new GameObject(Path.GetFileName(path));
+            if (type == typeof(GameObject)) return Prefab(Path.GetFileName(path));
             if (type == typeof(Sprite)) return Sprite.Create(new Texture2D(1, 1), new Rect(0, 0, 1, 1), Vector2.zero);
             if (type == typeof(Texture2D)) return new Texture2D(1, 1);
             return null;
         }
+        /// <summary>A blank prefab: a UI object of the asset's name with an Image, and a child
+        /// "Text"; it is not in the scene until instantiated.</summary>
+        static GameObject Prefab(string name)
+        {
+            var prefab = new GameObject(name, typeof(RectTransform));
+            Engine.Unregister(prefab);
+            prefab.isAsset = true;
+            prefab.AddComponent<UI.Image>();
+            var text = new GameObject("Text", typeof(RectTransform));
+            Engine.Unregister(text);
+            text.isAsset = true;
+            text.AddComponent<UI.Text>();
+            text.transform.SetParent(prefab.transform, false);
+            return prefab;
+        }
+
         public static AsyncOperation UnloadUnusedAssets() { return new AsyncOperation { isDone = true }; }
 
         static object Convert(JsonNode node, Type type)

@@ -77,6 +77,8 @@ namespace UnityEngine
         {
             if (IsNull(original)) throw new ArgumentException("The Object you want to instantiate is null.");
             var source = GameObjectOf(original);
+            bool wasAsset = source != null && source.isAsset;
+            if (wasAsset) source.isAsset = false;
             if (source == null)
             {
                 var copy = (Object)original.MemberwiseClone();
@@ -85,6 +87,7 @@ namespace UnityEngine
             }
             var map = new Dictionary<object, object>(ReferenceEqualityComparer.Instance);
             var clone = source.CloneTree(map);
+            if (wasAsset) { source.isAsset = true; foreach (var pair in map) if (pair.Value is MonoBehaviour mb) mb.awoken = false; }
             clone.name = source.name + "(Clone)";
             foreach (var pair in map) if (pair.Value is Component c) RemapFields(c, map);
             if (parent != null) clone.transform.SetParent(parent, false);
@@ -122,6 +125,8 @@ namespace UnityEngine
         internal readonly List<Component> components = new List<Component>();
         Transform transformComponent;
         bool active = true;
+        /// <summary>An asset (a loaded prefab): not in the scene, and its components do not wake.</summary>
+        internal bool isAsset;
 
         public GameObject() : this("New Game Object") { }
         public GameObject(string name, params Type[] types)
@@ -142,7 +147,7 @@ namespace UnityEngine
         {
             get
             {
-                if (destroyed || !active) return false;
+                if (destroyed || !active || isAsset) return false;
                 var p = transformComponent.parent;
                 return p == null || p.gameObject.activeInHierarchy;
             }
@@ -171,7 +176,7 @@ namespace UnityEngine
             Component c;
             using (Engine.Constructing(this)) c = (Component)Activator.CreateInstance(type, true);
             Attach(c);
-            if (c is MonoBehaviour mb && activeInHierarchy) mb.Wake();
+            if (c is MonoBehaviour mb && activeInHierarchy && !isAsset) mb.Wake();
             return c;
         }
 
@@ -268,6 +273,7 @@ namespace UnityEngine
         {
             var clone = new GameObject(name);
             clone.active = active;
+            clone.isAsset = false;
             clone.tag = tag;
             map[this] = clone;
             foreach (var c in components)
