@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
@@ -12,9 +13,22 @@ public class AssetLoadRequest
         this.bundleName = bundleName;
     }
 
+    /// <summary>
+    /// The scripts a placeholder prefab carries because its callers look them up.
+    /// </summary>
+    private static readonly Dictionary<string, System.Type> scripts = new Dictionary<string, System.Type>
+    {
+        { "OpenBoxFx", typeof(OpenBoxFx) },
+    };
+
     public Object GetObject(string assetName)
     {
-        return Resources.Load<GameObject>(assetName);
+        GameObject prefab = Resources.Load<GameObject>(assetName);
+        if (scripts.ContainsKey(assetName))
+        {
+            prefab.AddComponent(scripts[assetName]);
+        }
+        return prefab;
     }
 
     public Sprite GetSprite(string assetName)

@@ -1,15 +1,37 @@
 using System;
 using UnityEngine;
+using UnityEngine.UI;
 
 /// <summary>
-/// The VIP chest of the daily tasks.
+/// The VIP chest of the daily tasks: the score toward it, and its button once the score is
+/// reached.
 /// </summary>
 public class DailyTaskBoxIntergral : MonoBehaviour
 {
     public event Action<byte, int> vipBoxOnClickEvent;
 
+    [SerializeField]
+    Text scoreText;
+    [SerializeField]
+    Button boxButton;
+
+    private BoxIntergralInfo info;
+
+    void Awake()
+    {
+        boxButton.onClick.AddListener(() =>
+        {
+            if (vipBoxOnClickEvent != null)
+            {
+                vipBoxOnClickEvent(2, info.chestId);
+            }
+        });
+    }
+
     public void Show(BoxIntergralInfo info)
     {
-        throw new NotImplementedException("Daily tasks: configs, status, rewards and the task panel");
+        this.info = info;
+        scoreText.text = Math.Min(info.currentScore, info.score) + "/" + info.score;
+        boxButton.interactable = info.currentScore >= info.score;
     }
 }

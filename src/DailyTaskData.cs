@@ -7,6 +7,7 @@ public class DailyTaskData
 {
     public const ushort DailyTaskStatus = 16612;
     public const ushort DailyTaskReward = 16613;
+    public const ushort DailyTaskFinish = 16614;
 
     public static Packet RequestDailyTaskStatus()
     {

@@ -26,6 +26,7 @@ public class GameStart : MonoBehaviour
         yield return new WaitUntil(() => LocalizeString.Instance.isFinished);
         Log.PrintLog("strings read", LogChannel.Localization);
         Singleton<ActivityManager>.Instance.Init();
+        Singleton<DailyTaskManager>.Instance.Init();
         LoginManager.Instance.StartLogin();
     }
 }

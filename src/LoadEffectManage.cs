@@ -12,11 +12,21 @@ public class LoadEffectManage : MonoBehaviorSingleton<LoadEffectManage>
 
     public void AddLoadEffect(Vector2 pos, GameObject parent, Action<LoadEffect> callback, float delay)
     {
-        throw new NotImplementedException("Daily tasks: configs, status, rewards and the task panel");
+        GameObject go = new GameObject("LoadEffect", typeof(RectTransform));
+        go.transform.SetParent(parent.transform, false);
+        go.GetComponent<RectTransform>().anchoredPosition = pos;
+        LoadEffect effect = go.AddComponent<LoadEffect>();
+        if (callback != null)
+        {
+            callback(effect);
+        }
     }
 
     public void Finish(LoadEffect effect)
     {
-        throw new NotImplementedException("Daily tasks: configs, status, rewards and the task panel");
+        if (effect != null)
+        {
+            Destroy(effect.gameObject);
+        }
     }
 }

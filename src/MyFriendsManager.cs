@@ -1,9 +1,13 @@
-using System;
+using System.Collections.Generic;
 
 public class MyFriendsManager
 {
+    /// <summary>
+    /// Opens the friends view.
+    /// </summary>
     public static void ShowFriendsView()
     {
-        throw new NotImplementedException("Daily tasks: configs, status, rewards and the task panel");
+        MonoBehaviorSingleton<PopupsManager>.Instance.ShowMessage("FriendsView", LocalizeString.LocalizeStringKey(LocalizeKeys.MyFriendsKeys.myFriendsTogTv),
+            null, null, new KeyValuePair<ButtonIndex, string>(ButtonIndex.Ok, LocalizeString.LocalizeStringKey("OK")));
     }
 }

@@ -26,6 +26,15 @@ public class PacketDataManager : Singleton<PacketDataManager>
             case MultipleGuessCardManager.InRoomFlag:
                 decoded = MGCardGameInRoomFlag.Decode(buffer);
                 break;
+            case DailyTaskData.DailyTaskStatus:
+                decoded = DailyTaskInfo.Decode(buffer);
+                break;
+            case DailyTaskData.DailyTaskReward:
+                decoded = Model.DailyTaskReward.Decode(buffer);
+                break;
+            case DailyTaskData.DailyTaskFinish:
+                decoded = DailyTaskFinish.Decode(buffer);
+                break;
             case (ushort)ProtocolType.ActivityServerHasChange:
                 decoded = ActivityAwardInfo.Decode(buffer);
                 break;

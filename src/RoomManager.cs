@@ -1,5 +1,3 @@
-using System;
-
 /// <summary>
 /// Entering and leaving tables.
 /// </summary>
@@ -7,13 +5,20 @@ public class RoomManager : Singleton<RoomManager>
 {
     public Config.RoomType roomType;
 
+    /// <summary>
+    /// Sits the player at a table of the lobby's choosing.
+    /// </summary>
     public void QuickStart()
     {
-        throw new NotImplementedException("Daily tasks: configs, status, rewards and the task panel");
+        SceneLoaderManager.LoadNoTaskOnlyScene("Room");
     }
 
+    /// <summary>
+    /// Leaves the table for the lobby.
+    /// </summary>
     public void ExecuteOutRoom()
     {
-        throw new NotImplementedException("Daily tasks: configs, status, rewards and the task panel");
+        Player.Instance.isSitdown = false;
+        SceneLoaderManager.LoadNoTaskOnlyScene("Hall");
     }
 }

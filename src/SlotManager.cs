@@ -44,8 +44,21 @@ public class SlotManager : Singleton<SlotManager>
         throw new NotImplementedException("The room slot machine");
     }
 
+    /// <summary>
+    /// Opens the slot machine over the table, once.
+    /// </summary>
     public void ShowSlotView()
     {
-        throw new NotImplementedException("The room slot machine");
+        if (isOpen)
+        {
+            return;
+        }
+        isOpen = true;
+        MonoBehaviorSingleton<AssetManager>.Instance.LoadAssetBundle("SlotView", "slotview", null, request =>
+        {
+            GameObject view = (GameObject)UnityEngine.Object.Instantiate(request.GetObject("SlotView"));
+            view.name = "SlotView";
+            view.transform.SetParent(MonoBehaviorSingleton<PopupsManager>.Instance.transform, false);
+        });
     }
 }

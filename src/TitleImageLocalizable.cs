@@ -1,13 +1,20 @@
-using System;
 using UnityEngine;
+using UnityEngine.UI;
 
 /// <summary>
-/// A title image in the player's language, loaded from an asset bundle.
+/// A title image in the player's language: the asset of its name and the language's suffix.
 /// </summary>
 public class TitleImageLocalizable : MonoBehaviour
 {
     public void SetTitleImageLocalizable(string assetName, string bundleName)
     {
-        throw new NotImplementedException("Daily tasks: configs, status, rewards and the task panel");
+        string localized = assetName + "_" + MonoBehaviorSingleton<Configs>.Instance.CurrentData.resourceSuffix;
+        MonoBehaviorSingleton<AssetManager>.Instance.LoadAssetBundle(localized, bundleName, this, request =>
+        {
+            if (request != null && this != null)
+            {
+                GetComponent<Image>().sprite = request.GetSprite(localized);
+            }
+        });
     }
 }

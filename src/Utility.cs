@@ -1,10 +1,11 @@
 public class Utility
 {
     /// <summary>
-    /// Whether a table is a competition (a championship or a sit and go).
+    /// Whether a table is a competition: a sit and go or a championship.
     /// </summary>
     public static bool IsCompetition(Config.RoomType roomType)
     {
-        throw new System.NotImplementedException("Daily tasks: configs, status, rewards and the task panel");
+        return (roomType >= Config.RoomType.kRoomTypeEliminate_0 && roomType <= Config.RoomType.kRoomTypeEliminate_6)
+            || roomType == Config.RoomType.kRoomTypeChampionship || roomType == Config.RoomType.kRoomTypeWeekChampionship;
     }
 }

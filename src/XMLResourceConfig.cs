@@ -22,7 +22,8 @@ public class XMLResourceConfig : Singleton<XMLResourceConfig>
     private bool allLoaded;
 
     /// <summary>
-    /// Loads the tables from the server, then tells whether they all came.
+    /// Loads the tables from the server, then tells whether they all came; the daily-task and
+    /// VIP card tables load through their managers.
     /// </summary>
     public void RequestAllXMLConfig()
     {
@@ -41,6 +42,9 @@ public class XMLResourceConfig : Singleton<XMLResourceConfig>
         RequestTable(ServerFileNameDefault.vipExperienceFile, vipExperienceCardList, row => new XMLConfig.VIPExperienceCard());
         RequestTable(ServerFileNameDefault.championshipTicks, championshipTicksList, row => new XMLConfig.ChampionshipTicks());
         RequestTable(ServerFileNameDefault.giftFile, giftList, row => new XMLConfig.Gift());
+        Singleton<DailyTaskManager>.Instance.RequestDailyTaskConfig();
+        Singleton<DailyTaskManager>.Instance.RequestDailyTaskVipConfig();
+        MonoBehaviorSingleton<VIPManager>.Instance.RequestVIPResourceConfig();
     }
 
     private void RequestTable(string file, List<XMLConfig.Prop> rows, Func<XElement, XMLConfig.Prop> make)

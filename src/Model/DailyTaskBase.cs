@@ -3,7 +3,8 @@ using System;
 namespace Model
 {
     /// <summary>
-    /// One task of the player's daily list as the server sends it, joined to its table row.
+    /// One task of the player's daily list as the server sends it, joined to its table row. Tasks
+    /// sort by their row's index, tasks without a row last.
     /// </summary>
     public class DailyTaskBase : IComparable<DailyTaskBase>
     {
@@ -25,16 +26,30 @@ namespace Model
         }
 
         /// <summary>
-        /// The small blind of the tables where the task counts.
+        /// The small blind of the tables where the task counts: the newbie one up to the row's
+        /// newbie level, else the other.
         /// </summary>
         public long getBlind()
         {
-            throw new NotImplementedException("Daily tasks: configs, status, rewards and the task panel");
+            PlayerInfo player = Singleton<Player>.Instance.playerInfo;
+            bool newbie = player != null && player.level <= dailyTaskConfigInfo.newbieLevel;
+            return newbie ? dailyTaskConfigInfo.newBlindAndStalls : dailyTaskConfigInfo.oldBlindAndStalls;
         }
 
         public int CompareTo(DailyTaskBase other)
         {
-            throw new NotImplementedException("Daily tasks: configs, status, rewards and the task panel");
+            int index = dailyTaskConfigInfo == null ? int.MaxValue : dailyTaskConfigInfo.index;
+            int otherIndex = other.dailyTaskConfigInfo == null ? int.MaxValue : other.dailyTaskConfigInfo.index;
+            return index.CompareTo(otherIndex);
+        }
+
+        public static DailyTaskBase Decode(ByteBuffer buffer)
+        {
+            DailyTaskBase task = new DailyTaskBase();
+            task.taskId = buffer.ReadInt();
+            task.progress = buffer.ReadInt();
+            task.doneFlag = buffer.ReadByte();
+            return task;
         }
     }
 }

@@ -26,6 +26,9 @@ namespace GameServer
         /// <summary>The table the player sits at, if any.</summary>
         public Table table;
         public bool inSideGame;
+        public readonly List<DailyTask> dailyTasks = new List<DailyTask>();
+        public int taskScore;
+        public readonly List<int> chestsTaken = new List<int>();
     }
 
     public partial class StandInServer

@@ -40,6 +40,7 @@ namespace GameServer
             socketCommands[4100] = (a, body) => new ByteBuffer();
             socketCommands[4300] = (a, body) => new ByteBuffer();
             AddRoomCommands();
+            AddDailyTaskCommands();
         }
 
         /// <summary>The query of every login, as sent.</summary>
