@@ -27,6 +27,8 @@ public class GameStart : MonoBehaviour
         Log.PrintLog("strings read", LogChannel.Localization);
         Singleton<ActivityManager>.Instance.Init();
         Singleton<DailyTaskManager>.Instance.Init();
+        VIPManager vip = VIPManager.Instance;
+        VIPMenberShipManager membership = Singleton<VIPMenberShipManager>.Instance;
         LoginManager.Instance.StartLogin();
     }
 }

@@ -26,6 +26,15 @@ public class PacketDataManager : Singleton<PacketDataManager>
             case MultipleGuessCardManager.InRoomFlag:
                 decoded = MGCardGameInRoomFlag.Decode(buffer);
                 break;
+            case VIPMenberShipManager.VipInfoCommand:
+                decoded = VipInfo.Decode(buffer);
+                break;
+            case VIPMenberShipManager.VipFlagCommand:
+                decoded = VipFlagInfo.Decode(buffer);
+                break;
+            case VIPMenberShipManager.VipLevelUpCommand:
+                decoded = VipLevelUpInfo.Decode(buffer);
+                break;
             case DailyTaskData.DailyTaskStatus:
                 decoded = DailyTaskInfo.Decode(buffer);
                 break;

@@ -1,11 +1,10 @@
-using System;
 using System.Collections.Generic;
 using Model;
 using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// The privilege list of one VIP level.
+/// The privilege list of one VIP level, a line each.
 /// </summary>
 public class VIPPrivileges : MonoBehaviour
 {
@@ -16,6 +15,12 @@ public class VIPPrivileges : MonoBehaviour
 
     public void ShowPrivileges(int level, List<VIPPrivilegeConfig> configs)
     {
-        throw new NotImplementedException("VIP: privileges, VIP cards, level, flag and the VIP screens");
+        titleTxt.text = "VIP " + level;
+        List<string> lines = new List<string>();
+        foreach (VIPPrivilegeConfig config in configs)
+        {
+            lines.Add(config.privileges);
+        }
+        privilegesTxt.text = string.Join("\n", lines.ToArray());
     }
 }

@@ -3,20 +3,31 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// Shows how long the player's VIP stays valid.
+/// How long the player's VIP stays valid.
 /// </summary>
 public class VIPVaild : MonoBehaviour
 {
     [SerializeField]
     Text validTxt;
 
+    /// <summary>
+    /// A player without VIP.
+    /// </summary>
     public void ShowValid()
     {
-        throw new NotImplementedException("VIP: privileges, VIP cards, level, flag and the VIP screens");
+        validTxt.text = LocalizeString.LocalizeStringKey(LocalizeKeys.VIP.normalPlayer);
     }
 
+    /// <summary>
+    /// The days left, rounded up; a validTime of -1 has no end.
+    /// </summary>
     public void ShowValid(long validTime, long systemTime)
     {
-        throw new NotImplementedException("VIP: privileges, VIP cards, level, flag and the VIP screens");
+        if (validTime < 0)
+        {
+            validTxt.text = LocalizeString.LocalizeStringKey(LocalizeKeys.VIP.validUntil);
+            return;
+        }
+        validTxt.text = string.Format(LocalizeString.LocalizeStringKey(LocalizeKeys.VIP.Life), Mathf.CeilToInt((validTime - systemTime) / 86400f));
     }
 }

@@ -1,10 +1,10 @@
-using System;
 using Model;
 using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// The progress bar toward the next VIP level.
+/// The progress bar toward the next VIP level: the points so far out of those the next level
+/// needs.
 /// </summary>
 public class VipProcess : MonoBehaviour
 {
@@ -15,6 +15,8 @@ public class VipProcess : MonoBehaviour
 
     public void ShowLevelExperience(VipInfo info)
     {
-        throw new NotImplementedException("VIP: privileges, VIP cards, level, flag and the VIP screens");
+        int needed = info.totalPoints + info.nextLevelPoints;
+        processImg.fillAmount = needed == 0 ? 1f : (float)info.totalPoints / needed;
+        processTxt.text = info.totalPoints + "/" + needed;
     }
 }

@@ -72,3 +72,46 @@ public static class TestServer
         foreach (var dir in Directory.GetDirectories(from)) CopyDir(dir, Path.Combine(to, Path.GetFileName(dir)));
     }
 }
+
+/// <summary>Builds a view's objects as its prefab has them: the component, and for each serialized
+/// field a child of that name holding what the field needs (Text, Image, Button, Sprite, ...).</summary>
+public static class Prefabs
+{
+    static readonly GameObject holder = MakeHolder();
+
+    static GameObject MakeHolder()
+    {
+        var go = new GameObject("Prefabs");
+        go.SetActive(false);
+        return go;
+    }
+
+    public static T Build<T>(string name = null) where T : Component
+    {
+        var go = new GameObject(name ?? typeof(T).Name, typeof(RectTransform));
+        go.transform.SetParent(holder.transform, false);
+        var component = go.AddComponent<T>();
+        Fill(component, 0);
+        return component;
+    }
+
+    static void Fill(Component component, int depth)
+    {
+        for (var t = component.GetType(); t != null && t.Assembly != typeof(Component).Assembly; t = t.BaseType)
+            foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+            {
+                if (!(f.IsPublic || f.IsDefined(typeof(SerializeField))) || f.GetValue(component) is UnityEngine.Object existing && existing) continue;
+                if (f.FieldType == typeof(Sprite)) f.SetValue(component, Sprite.Create(new Texture2D(8, 8), new Rect(0, 0, 8, 8), Vector2.zero));
+                else if (f.FieldType == typeof(GameObject) || typeof(Component).IsAssignableFrom(f.FieldType) && depth < 3)
+                {
+                    var child = new GameObject(f.Name, typeof(RectTransform));
+                    child.transform.SetParent(component.transform, false);
+                    if (f.FieldType == typeof(GameObject)) { f.SetValue(component, child); continue; }
+                    var part = f.FieldType == typeof(Transform) || f.FieldType == typeof(RectTransform) ? child.transform : child.AddComponent(f.FieldType);
+                    if (part is UnityEngine.UI.Button) child.AddComponent<UnityEngine.UI.Image>();
+                    f.SetValue(component, part);
+                    Fill(part, depth + 1);
+                }
+            }
+    }
+}

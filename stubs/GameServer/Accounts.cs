@@ -28,6 +28,10 @@ namespace GameServer
         public bool inSideGame;
         public readonly List<DailyTask> dailyTasks = new List<DailyTask>();
         public int taskScore;
+        public int vipPoints;
+        /// <summary>When the VIP ends (epoch seconds); -1 never.</summary>
+        public long vipValidTime = -1;
+        public byte vipShowFlag;
         public readonly List<int> chestsTaken = new List<int>();
     }
 

@@ -41,6 +41,7 @@ namespace GameServer
             socketCommands[4300] = (a, body) => new ByteBuffer();
             AddRoomCommands();
             AddDailyTaskCommands();
+            AddVipCommands();
         }
 
         /// <summary>The query of every login, as sent.</summary>

@@ -173,11 +173,28 @@ namespace UnityEngine
                 asset.name = Path.GetFileName(path);
                 return asset;
             }
-            if (type == typeof(GameObject)) return Prefab(Path.GetFileName(path));
+            if (type == typeof(GameObject)) return prefabs.TryGetValue(path, out var prefab) ? prefab : Prefab(Path.GetFileName(path));
             if (type == typeof(Sprite)) return Sprite.Create(new Texture2D(1, 1), new Rect(0, 0, 1, 1), Vector2.zero);
             if (type == typeof(Texture2D)) return new Texture2D(1, 1);
             return null;
         }
+        static readonly Dictionary<string, GameObject> prefabs = new Dictionary<string, GameObject>();
+
+        /// <summary>Makes a built object the prefab Load gives for its path: the asset data a
+        /// project's prefabs hold, which a run provides. It leaves the scene.</summary>
+        public static void Register(string path, GameObject prefab)
+        {
+            MakeAsset(prefab);
+            prefabs[path] = prefab;
+        }
+
+        static void MakeAsset(GameObject go)
+        {
+            foreach (Transform child in go.transform) MakeAsset(child.gameObject);
+            Engine.Unregister(go);
+            go.isAsset = true;
+        }
+
         /// <summary>A blank prefab: a UI object of the asset's name with an Image, and a child
         /// "Text"; it is not in the scene until instantiated.</summary>
         static GameObject Prefab(string name)

@@ -230,22 +230,18 @@ namespace UnityEngine
             if (was != now) Engine.ActiveChanged(this, now);
         }
 
+        /// <summary>By name; a path "a/b" is b under an object a, and "/a/b" starts at a root.</summary>
         public static GameObject Find(string name)
         {
-            if (name.Contains("/"))
-            {
-                var parts = name.Trim('/').Split('/');
-                foreach (var go in Engine.LiveObjects())
-                    if (go.activeInHierarchy && go.transform.parent == null && go.name == parts[0])
-                    {
-                        var t = go.transform.Find(string.Join("/", parts.Skip(1)));
-                        if (parts.Length == 1) return go;
-                        if (t != null && t.gameObject.activeInHierarchy) return t.gameObject;
-                    }
-                return null;
-            }
+            bool fromRoot = name.StartsWith("/");
+            var parts = name.Trim('/').Split('/');
             foreach (var go in Engine.LiveObjects())
-                if (go.activeInHierarchy && go.name == name) return go;
+            {
+                if (!go.activeInHierarchy || go.name != parts[0] || fromRoot && go.transform.parent != null) continue;
+                if (parts.Length == 1) return go;
+                var t = go.transform.Find(string.Join("/", parts.Skip(1)));
+                if (t != null && t.gameObject.activeInHierarchy) return t.gameObject;
+            }
             return null;
         }
 
