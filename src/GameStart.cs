@@ -29,6 +29,7 @@ public class GameStart : MonoBehaviour
         Singleton<DailyTaskManager>.Instance.Init();
         VIPManager vip = VIPManager.Instance;
         VIPMenberShipManager membership = Singleton<VIPMenberShipManager>.Instance;
+        SlotManager slots = Singleton<SlotManager>.Instance;
         LoginManager.Instance.StartLogin();
     }
 }

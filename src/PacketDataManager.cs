@@ -35,6 +35,12 @@ public class PacketDataManager : Singleton<PacketDataManager>
             case VIPMenberShipManager.VipLevelUpCommand:
                 decoded = VipLevelUpInfo.Decode(buffer);
                 break;
+            case SlotManager.PlaySlotCommand:
+                decoded = SlotResultInfo.Decode(buffer);
+                break;
+            case SlotManager.SlotPotCommand:
+                decoded = SynSlotPotInfo.Decode(buffer);
+                break;
             case DailyTaskData.DailyTaskStatus:
                 decoded = DailyTaskInfo.Decode(buffer);
                 break;

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// One reel: its cells and how it moves.
+/// One reel: its cells, how fast it moves, and where its cells wrap from bottom to top.
 /// </summary>
 public class SlotController
 {
@@ -10,4 +10,6 @@ public class SlotController
     public float calcuteTime;
     public bool isPlay;
     public bool isStop;
+    public float top;
+    public float bottom;
 }

@@ -1,9 +1,8 @@
-using System;
 using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// One line of the room slot's pay rules: up to three symbols and the pay.
+/// One line of the room slot's pay rules: up to three symbols and what they pay.
 /// </summary>
 public class SlotRuleCell : MonoBehaviour
 {
@@ -14,16 +13,22 @@ public class SlotRuleCell : MonoBehaviour
 
     public void Set(Sprite sprite1, Sprite sprite2, Sprite sprite3, string pay)
     {
-        throw new NotImplementedException("The room slot machine");
+        image01.sprite = sprite1;
+        image02.sprite = sprite2;
+        image03.sprite = sprite3;
+        payTxt.text = pay;
     }
 
+    /// <summary>
+    /// A line where the missing symbols (the empty texts) can be any.
+    /// </summary>
     public void Set(Sprite sprite1, Sprite sprite2, Sprite sprite3, string pay, string text2, string text3)
     {
-        throw new NotImplementedException("The room slot machine");
+        Set(sprite1, sprite2, sprite3, pay);
     }
 
     public void Set(string pay)
     {
-        throw new NotImplementedException("The room slot machine");
+        payTxt.text = pay;
     }
 }

@@ -1,8 +1,10 @@
 using System;
 using UnityEngine;
+using UnityEngine.UI;
 
 /// <summary>
-/// The lever of the room slot machine.
+/// The lever of the room slot machine: a pull (a tap on its button) runs StartHandle then
+/// FinishHandle while it is enabled; AutoRoker pulls it for the auto spins.
 /// </summary>
 public class SlotTouchMove : MonoBehaviour
 {
@@ -11,8 +13,26 @@ public class SlotTouchMove : MonoBehaviour
     public bool isRokerEnable;
     public bool isAutoTen;
 
+    void Awake()
+    {
+        GetComponent<Button>().onClick.AddListener(() =>
+        {
+            if (isRokerEnable)
+            {
+                AutoRoker();
+            }
+        });
+    }
+
     public void AutoRoker()
     {
-        throw new NotImplementedException("The room slot machine");
+        if (StartHandle != null)
+        {
+            StartHandle();
+        }
+        if (FinishHandle != null)
+        {
+            FinishHandle();
+        }
     }
 }

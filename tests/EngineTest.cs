@@ -77,13 +77,19 @@ public static class TestServer
 /// field a child of that name holding what the field needs (Text, Image, Button, Sprite, ...).</summary>
 public static class Prefabs
 {
-    static readonly GameObject holder = MakeHolder();
+    static GameObject holderObject;
 
-    static GameObject MakeHolder()
+    static GameObject holder
     {
-        var go = new GameObject("Prefabs");
-        go.SetActive(false);
-        return go;
+        get
+        {
+            if (holderObject == null)
+            {
+                holderObject = new GameObject("Prefabs");
+                holderObject.SetActive(false);
+            }
+            return holderObject;
+        }
     }
 
     public static T Build<T>(string name = null) where T : Component
@@ -108,7 +114,13 @@ public static class Prefabs
                     child.transform.SetParent(component.transform, false);
                     if (f.FieldType == typeof(GameObject)) { f.SetValue(component, child); continue; }
                     var part = f.FieldType == typeof(Transform) || f.FieldType == typeof(RectTransform) ? child.transform : child.AddComponent(f.FieldType);
-                    if (part is UnityEngine.UI.Button) child.AddComponent<UnityEngine.UI.Image>();
+                    if (part is UnityEngine.UI.Button)
+                    {
+                        child.AddComponent<UnityEngine.UI.Image>();
+                        var label = new GameObject("Text", typeof(RectTransform));
+                        label.transform.SetParent(child.transform, false);
+                        label.AddComponent<UnityEngine.UI.Text>();
+                    }
                     f.SetValue(component, part);
                     Fill(part, depth + 1);
                 }

@@ -42,6 +42,7 @@ namespace GameServer
             AddRoomCommands();
             AddDailyTaskCommands();
             AddVipCommands();
+            AddSlotCommands();
         }
 
         /// <summary>The query of every login, as sent.</summary>

@@ -185,6 +185,7 @@ namespace UnityEngine
         public static void Register(string path, GameObject prefab)
         {
             MakeAsset(prefab);
+            prefab.transform.SetParent(null, false);
             prefabs[path] = prefab;
         }
 

@@ -39,7 +39,10 @@ namespace UnityEngine
         /// <summary>Destroys every object, as quitting the player does.</summary>
         public static void Reset()
         {
-            foreach (var go in objects.ToArray()) if (go.transform.parent == null) go.DestroyNow();
+            // Objects made while others are destroyed (an OnDestroy reaching a singleton) go too.
+            for (int pass = 0; pass < 10 && objects.Count > 0; pass++)
+                foreach (var go in objects.ToArray()) if (go.transform.parent == null) go.DestroyNow();
+            foreach (var go in objects.ToArray()) go.DestroyNow();
             objects.Clear();
             pendingDestroy.Clear();
         }
@@ -66,6 +69,19 @@ namespace UnityEngine
                 last = now;
             }
             return true;
+        }
+
+        /// <summary>Runs frames of FrameTime until the condition holds, pausing a millisecond after
+        /// each so replies from other threads arrive; false after maxFrames.</summary>
+        public static bool RunFramesUntil(Func<bool> condition, int maxFrames)
+        {
+            for (int i = 0; i < maxFrames; i++)
+            {
+                if (condition()) return true;
+                Frame(FrameTime);
+                Thread.Sleep(1);
+            }
+            return condition();
         }
 
         /// <summary>Runs frames in real time for the given seconds.</summary>

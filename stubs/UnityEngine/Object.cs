@@ -114,6 +114,12 @@ namespace UnityEngine
                         }
                         f.SetValue(c, copy);
                     }
+                    else if (v is System.Collections.IList list && v.GetType().IsGenericType && typeof(Object).IsAssignableFrom(v.GetType().GetGenericArguments()[0]))
+                    {
+                        var copy = (System.Collections.IList)Activator.CreateInstance(v.GetType());
+                        foreach (var e in list) copy.Add(e != null && map.TryGetValue(e, out var m) ? m : e);
+                        f.SetValue(c, copy);
+                    }
                 }
         }
     }
