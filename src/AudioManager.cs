@@ -1,13 +1,15 @@
-using System;
 using UnityEngine;
 
 /// <summary>
-/// Plays the game's sounds.
+/// Plays the game's sounds on the engine's audio.
 /// </summary>
 public class AudioManager : Singleton<AudioManager>
 {
     public void PlayBigSlotSound(GameObject owner, BigSlotAudioType type)
     {
-        throw new NotImplementedException("The big slot: five reels, its win effects and its champion timers");
+        AudioSource source = owner.GetComponent<AudioSource>() ?? owner.AddComponent<AudioSource>();
+        source.clip = new AudioClip();
+        source.clip.name = "bigslot_" + type;
+        source.Play();
     }
 }

@@ -1,11 +1,10 @@
-using System;
 using System.Collections.Generic;
 using UnityEngine;
 
 namespace PokerSlot
 {
     /// <summary>
-    /// Holds the mask behind the big slot's effects and the effect objects shown on it.
+    /// The mask behind the big slot's effects and the effect objects shown on it.
     /// </summary>
     public class BigSlotEffectController : MonoBehaviour
     {
@@ -14,12 +13,22 @@ namespace PokerSlot
 
         public void ShowMask(bool isShow)
         {
-            throw new NotImplementedException("The big slot: five reels, its win effects and its champion timers");
+            mask.SetActive(isShow);
         }
 
+        /// <summary>
+        /// Takes the effects shown so far off the screen.
+        /// </summary>
         public void Hide()
         {
-            throw new NotImplementedException("The big slot: five reels, its win effects and its champion timers");
+            foreach (GameObject effect in cacheEffects)
+            {
+                if (effect != null)
+                {
+                    Destroy(effect);
+                }
+            }
+            cacheEffects.Clear();
         }
     }
 }

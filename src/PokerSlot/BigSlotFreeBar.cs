@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -16,12 +15,14 @@ namespace PokerSlot
 
         public void ShowMiddelBar(bool isShow, byte times)
         {
-            throw new NotImplementedException("The big slot: five reels, its win effects and its champion timers");
+            middleBar.SetActive(isShow);
+            middleTxt.text = times.ToString();
         }
 
         public void ShowTopBar(bool isShow, byte leftTimes)
         {
-            throw new NotImplementedException("The big slot: five reels, its win effects and its champion timers");
+            topBar.SetActive(isShow);
+            topTxt.text = leftTimes.ToString();
         }
     }
 }

@@ -1,16 +1,19 @@
 using System;
 using UnityEngine;
+using UnityEngine.UI;
 
 namespace PokerSlot
 {
     /// <summary>
-    /// The free-spin summary: the spins played and the bonus won.
+    /// The free-spin summary on its placeholder: the spins played and the bonus won; a tap closes it.
     /// </summary>
     public class BigSlotSummary : MonoBehaviour
     {
         public void SetValue(string times, ulong bonus, Action closeCallback)
         {
-            throw new NotImplementedException("The big slot: five reels, its win effects and its champion timers");
+            GetComponentInChildren<Text>().text = times + "\n" + NumberFormatter.ValueToStringAddCommaMoney(bonus);
+            Button button = GetComponent<Button>() ?? gameObject.AddComponent<Button>();
+            button.onClick.AddListener(() => closeCallback());
         }
     }
 }

@@ -98,11 +98,14 @@ namespace UnityEngine
             Time.frameCount++;
             foreach (var mb in Behaviours().Where(b => !b.started)) { mb.started = true; mb.Call("Start"); }
             fixedAccumulator += deltaTime;
+            // Inside FixedUpdate, deltaTime is the fixed step, as in Unity.
+            Time.deltaTime = Time.fixedDeltaTime;
             while (fixedAccumulator >= Time.fixedDeltaTime)
             {
                 fixedAccumulator -= Time.fixedDeltaTime;
                 foreach (var mb in Behaviours()) mb.Call("FixedUpdate");
             }
+            Time.deltaTime = deltaTime;
             foreach (var mb in Behaviours()) mb.Call("Update");
             foreach (var mb in Behaviours())
             {
