@@ -35,6 +35,27 @@ public class PacketDataManager : Singleton<PacketDataManager>
             case VIPMenberShipManager.VipLevelUpCommand:
                 decoded = VipLevelUpInfo.Decode(buffer);
                 break;
+            case (ushort)ShareData.KClientPoker.WM_ACTIVITY_CONFIG_INFO:
+                decoded = ShareData.WhackAMoleActivityConfig.Decode(buffer);
+                break;
+            case (ushort)ShareData.KClientPoker.WM_GET_POINT_RESULT:
+                decoded = ShareData.WhackAMolePointResult.Decode(buffer);
+                break;
+            case (ushort)ShareData.KClientPoker.WM_GET_AWARD_RESULT:
+                decoded = ShareData.WhackAMoleAwardResult.Decode(buffer);
+                break;
+            case (ushort)ShareData.KClientPoker.WM_BUY_TICKET_RESULT:
+                decoded = ShareData.WhackAMoleTicketResult.Decode(buffer);
+                break;
+            case (ushort)ShareData.KClientPoker.WM_TICKET_UPDATE:
+                decoded = ShareData.WhackAMoleTicketUpdate.Decode(buffer);
+                break;
+            case (ushort)ShareData.KClientPoker.WM_RANK_INFO:
+                decoded = ShareData.WhackAMoleRankInfo.Decode(buffer);
+                break;
+            case (ushort)ShareData.KClientPoker.PLAYER_ACTIVITY_STATUS_CHANGE:
+                decoded = ActivityManager.DecodeActivityEndData(buffer);
+                break;
             case SlotManager.PlaySlotCommand:
                 decoded = SlotResultInfo.Decode(buffer);
                 break;

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 
 /// <summary>
 /// The store.
@@ -8,10 +9,11 @@ public class StoreManager : Singleton<StoreManager>
     public Func<string, string> GetProductPriceDelegate;
 
     /// <summary>
-    /// Tells the player the chips are not enough and opens the store.
+    /// Tells the player the chips are not enough and opens the store at that page.
     /// </summary>
     public static void NoMoneyTipShowStore(Config.StoreOpenType type)
     {
-        throw new NotImplementedException("Whack-a-mole event");
+        MonoBehaviorSingleton<PopupsManager>.Instance.ShowMessage("StoreView", LocalizeString.LocalizeStringKey("whackamole_not_enough_chips"), type.ToString(), null,
+            new KeyValuePair<ButtonIndex, string>(ButtonIndex.Ok, LocalizeString.LocalizeStringKey("OK")));
     }
 }

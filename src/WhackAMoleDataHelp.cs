@@ -1,8 +1,8 @@
-using System;
+using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// The game's numbers as the test panel edits them.
+/// The game's numbers as the test panel edits them, and the mole kinds they make.
 /// </summary>
 public class WhackAMoleDataHelp : MonoBehaviour
 {
@@ -22,8 +22,26 @@ public class WhackAMoleDataHelp : MonoBehaviour
     public int reducePoint;
     public int addTime;
 
+    /// <summary>
+    /// A hundred draws: each kind as many times as its rate, normal moles for the rest.
+    /// </summary>
+    public List<MoleType> molesType = new List<MoleType>();
+
     public void InitMolesType()
     {
-        throw new NotImplementedException("Whack-a-mole event");
+        molesType.Clear();
+        Add(MoleType.AddPoint, addPointMoleRate);
+        Add(MoleType.DoublePoint, doublePointMoleRate);
+        Add(MoleType.ReducePoint, reducePointMoleRate);
+        Add(MoleType.AddTime, addTimeMoleRate);
+        Add(MoleType.Normal, 100 - molesType.Count);
+    }
+
+    private void Add(MoleType type, int count)
+    {
+        for (int i = 0; i < count; i++)
+        {
+            molesType.Add(type);
+        }
     }
 }

@@ -1,13 +1,14 @@
-using System;
+using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// The end of a round.
+/// The end of a round: the points it won (the manager's GameEndRefreshWinPoints fills them).
 /// </summary>
 public class WhackAMoleGameEndView : MonoBehaviour
 {
     public static void ShowView()
     {
-        throw new NotImplementedException("Whack-a-mole event");
+        MonoBehaviorSingleton<PopupsManager>.Instance.ShowMessage("WhackAMoleGameEndView", string.Empty, null, null,
+            new KeyValuePair<ButtonIndex, string>(ButtonIndex.Ok, LocalizeString.LocalizeStringKey("OK")));
     }
 }

@@ -1,4 +1,4 @@
-using System;
+using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
@@ -8,6 +8,8 @@ public class WhackAMolePrizeView : MonoBehaviour
 {
     public static void ShowPrizesView(PrizesInfo info)
     {
-        throw new NotImplementedException("Whack-a-mole event");
+        string contents = string.IsNullOrEmpty(info.contents) ? Singleton<PrizesManager>.Instance.GetPrizesContents(info.prizeItems) : info.contents;
+        MonoBehaviorSingleton<PopupsManager>.Instance.ShowMessage("WhackAMolePrizeView", contents, info.title, null,
+            new KeyValuePair<ButtonIndex, string>(ButtonIndex.Ok, LocalizeString.LocalizeStringKey("OK")));
     }
 }

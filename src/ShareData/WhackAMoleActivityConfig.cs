@@ -1,3 +1,5 @@
+using Model;
+
 namespace ShareData
 {
     /// <summary>
@@ -10,5 +12,19 @@ namespace ShareData
         public uint total_points;
         public uint current_ticket;
         public string cfg;
+
+        public static WhackAMoleActivityConfig Decode(ByteBuffer buffer)
+        {
+            SocketHeader header = SocketDecode.DecodeHeader(buffer);
+            int readIndex = buffer.readIndex;
+            WhackAMoleActivityConfig info = new WhackAMoleActivityConfig();
+            info.error_code = (sbyte)buffer.ReadByte();
+            info.start_tm = buffer.ReadLong();
+            info.total_points = buffer.ReadUint();
+            info.current_ticket = buffer.ReadUint();
+            info.cfg = buffer.ReadString(buffer.ReadUshort());
+            buffer.readIndex = readIndex + header.bodyLen;
+            return info;
+        }
     }
 }

@@ -1,3 +1,5 @@
+using Model;
+
 namespace ShareData
 {
     /// <summary>
@@ -12,5 +14,21 @@ namespace ShareData
         public uint award_tid;
         public uint points;
         public ulong gamemoney;
+
+        public static WhackAMoleAwardResult Decode(ByteBuffer buffer)
+        {
+            SocketHeader header = SocketDecode.DecodeHeader(buffer);
+            int readIndex = buffer.readIndex;
+            WhackAMoleAwardResult info = new WhackAMoleAwardResult();
+            info.err_code = (sbyte)buffer.ReadByte();
+            info.id = buffer.ReadShort();
+            info.type = buffer.ReadByte();
+            info.award_type = buffer.ReadUint();
+            info.award_tid = buffer.ReadUint();
+            info.points = buffer.ReadUint();
+            info.gamemoney = buffer.ReadUlong();
+            buffer.readIndex = readIndex + header.bodyLen;
+            return info;
+        }
     }
 }

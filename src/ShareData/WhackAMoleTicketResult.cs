@@ -1,3 +1,5 @@
+using Model;
+
 namespace ShareData
 {
     /// <summary>
@@ -8,5 +10,17 @@ namespace ShareData
         public sbyte err_code;
         public uint ticket;
         public ulong gamemoney;
+
+        public static WhackAMoleTicketResult Decode(ByteBuffer buffer)
+        {
+            SocketHeader header = SocketDecode.DecodeHeader(buffer);
+            int readIndex = buffer.readIndex;
+            WhackAMoleTicketResult info = new WhackAMoleTicketResult();
+            info.err_code = (sbyte)buffer.ReadByte();
+            info.ticket = buffer.ReadUint();
+            info.gamemoney = buffer.ReadUlong();
+            buffer.readIndex = readIndex + header.bodyLen;
+            return info;
+        }
     }
 }

@@ -32,6 +32,8 @@ namespace GameServer
         /// <summary>When the VIP ends (epoch seconds); -1 never.</summary>
         public long vipValidTime = -1;
         public byte vipShowFlag;
+        public uint wmTickets;
+        public uint wmPoints;
         public readonly List<int> chestsTaken = new List<int>();
     }
 

@@ -43,6 +43,7 @@ namespace GameServer
             AddDailyTaskCommands();
             AddVipCommands();
             AddSlotCommands();
+            AddWhackAMoleCommands();
         }
 
         /// <summary>The query of every login, as sent.</summary>
