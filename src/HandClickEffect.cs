@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 
 /// <summary>
@@ -8,6 +7,6 @@ public class HandClickEffect : MonoBehaviour
 {
     public void Show(bool isShow)
     {
-        throw new NotImplementedException("Valentine's Day event");
+        gameObject.SetActive(isShow);
     }
 }

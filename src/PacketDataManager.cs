@@ -56,6 +56,10 @@ public class PacketDataManager : Singleton<PacketDataManager>
             case (ushort)ShareData.KClientPoker.PLAYER_ACTIVITY_STATUS_CHANGE:
                 decoded = ActivityManager.DecodeActivityEndData(buffer);
                 break;
+            case ValentineDayManager.StateCommand:
+            case ValentineDayManager.ShootCommand:
+                decoded = ValentineDayState.Decode(buffer);
+                break;
             case SlotManager.PlaySlotCommand:
                 decoded = SlotResultInfo.Decode(buffer);
                 break;

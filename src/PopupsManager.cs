@@ -76,6 +76,11 @@ public class PopupsManager : MonoBehaviorSingleton<PopupsManager>
             popup.name = info.type.ToString();
         }
         popup.transform.SetParent(transform, false);
+        IPopup view = popup.GetComponent<IPopup>();
+        if (view != null)
+        {
+            view.Execute(() => Log.PrintLog("popup closed: " + info.type, LogChannel.Normal));
+        }
         if (info == loading)
         {
             loading = null;

@@ -34,6 +34,7 @@ namespace GameServer
         public byte vipShowFlag;
         public uint wmTickets;
         public uint wmPoints;
+        public CupidState cupid = new CupidState();
         public readonly List<int> chestsTaken = new List<int>();
     }
 

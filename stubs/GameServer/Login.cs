@@ -44,6 +44,7 @@ namespace GameServer
             AddVipCommands();
             AddSlotCommands();
             AddWhackAMoleCommands();
+            AddValentineCommands();
         }
 
         /// <summary>The query of every login, as sent.</summary>
