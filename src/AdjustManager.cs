@@ -12,6 +12,6 @@ public class AdjustManager : Singleton<AdjustManager>
 
     public void ReportBuyIAP(string productId)
     {
-        throw new NotImplementedException("Purchases, the phone plugin's callbacks, permissions and push tokens");
+        Log.PrintLog("attribution: buy " + productId, LogChannel.Purchase);
     }
 }

@@ -12,11 +12,11 @@ public class FBEvent
 
     public static void LogPurchasedEvent(string productId)
     {
-        throw new NotImplementedException("Purchases, the phone plugin's callbacks, permissions and push tokens");
+        Log.PrintLog("social analytics: purchased " + productId, LogChannel.Purchase);
     }
 
     public static void LogPurchaseCancelledEvent(string productId)
     {
-        throw new NotImplementedException("Purchases, the phone plugin's callbacks, permissions and push tokens");
+        Log.PrintLog("social analytics: purchase cancelled " + productId, LogChannel.Purchase);
     }
 }

@@ -12,6 +12,10 @@ public class GameStart : MonoBehaviour
     IEnumerator Start()
     {
         DispatcherBehavior dispatcher = DispatcherBehavior.Instance;
+        // The objects the phone's plugin sends its answers to by name.
+        new GameObject("PurchaseCallback", typeof(PurchaseCallback));
+        new GameObject("AndroidVerifyReceipt", typeof(AndroidVerifyReceipt));
+        new GameObject("AndroidPermissionGranter", typeof(AndroidPermissionGranter));
         Log.PrintLog("reading configs", LogChannel.Normal);
         Configs.Instance.Read();
         float deadline = Time.time + configsTimeout;

@@ -36,6 +36,7 @@ public class PushManager : Singleton<PushManager>
 
     public void UpdateMobilePushToken(string token)
     {
-        throw new NotImplementedException("Purchases, the phone plugin's callbacks, permissions and push tokens");
+        FcmToken = token;
+        MonoBehaviorSingleton<AMFManager>.Instance.UpdateMobilePushToken(token);
     }
 }

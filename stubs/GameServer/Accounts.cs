@@ -21,6 +21,7 @@ namespace GameServer
         public readonly List<Dictionary<string, object>> feedback = new List<Dictionary<string, object>>();
         public int newReplies;
         public byte[] uploadedLog;
+        public string pushToken;
         /// <summary>The social network apps (app ids) the social account has played.</summary>
         public readonly List<string> fbApps = new List<string>();
         /// <summary>The table the player sits at, if any.</summary>

@@ -36,7 +36,6 @@ namespace GameServer
             amfMethods["TexasUser.getCustomProfileStatus"] = (a, args) => new Dictionary<string, object> { { "pic_custom", 0.0 }, { "nickname_custom", 0.0 } };
             amfMethods["TexasActivity.bigSlotMachineActivityRank"] = (a, args) => new System.Collections.ArrayList();
             amfMethods["TexasUser.switchApp"] = (a, args) => null;
-            amfMethods["TexasUser.updateMobilePushToken"] = (a, args) => null;
             socketCommands[4100] = (a, body) => new ByteBuffer();
             socketCommands[4300] = (a, body) => new ByteBuffer();
             AddRoomCommands();

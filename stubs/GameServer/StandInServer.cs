@@ -43,6 +43,7 @@ namespace GameServer
             AddAmfRoutes();
             AddLoginRoutes();
             AddActivityRoutes();
+            AddPurchaseRoutes();
         }
 
         public void Start()

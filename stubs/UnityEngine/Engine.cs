@@ -45,6 +45,8 @@ namespace UnityEngine
             foreach (var go in objects.ToArray()) go.DestroyNow();
             objects.Clear();
             pendingDestroy.Clear();
+            AndroidJavaObject.calls.Clear();
+            AndroidJavaObject.permissionsGranted = true;
         }
 
         internal static float RealTime { get { return (float)clock.Elapsed.TotalSeconds; } }

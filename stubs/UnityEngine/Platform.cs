@@ -1,5 +1,6 @@
 // Stand-in for Unity's scene manager (scenes are names only) and the Android Java bridge, which
-// reaches no phone: each call is recorded and answered with a plain default (permissions granted).
+// reaches no phone: each call is recorded and answered with a plain default (permissions granted,
+// purchases cancelled).
 using System;
 using System.Collections.Generic;
 
@@ -53,7 +54,17 @@ namespace UnityEngine
         {
             calls.Add(className + "." + method + "(" + string.Join(",", args ?? new object[0]) + ")");
         }
-        public void Call(string methodName, params object[] args) { Record(methodName, args); }
+        public void Call(string methodName, params object[] args)
+        {
+            Record(methodName, args);
+            // No store is here: the plugin side reports every purchase cancelled, as it does when
+            // the player backs out of the store's sheet.
+            if (methodName == "purchase")
+            {
+                var callback = GameObject.Find("PurchaseCallback");
+                if (callback != null) callback.SendMessage("PurchaseCancelled", args[0]);
+            }
+        }
         /// <summary>What a permission check answers; a test's own call may refuse.</summary>
         public static bool permissionsGranted = true;
         public T Call<T>(string methodName, params object[] args)
