@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
@@ -13,22 +12,9 @@ public class AssetLoadRequest
         this.bundleName = bundleName;
     }
 
-    /// <summary>
-    /// The scripts a placeholder prefab carries because its callers look them up.
-    /// </summary>
-    private static readonly Dictionary<string, System.Type> scripts = new Dictionary<string, System.Type>
-    {
-        { "OpenBoxFx", typeof(OpenBoxFx) },
-    };
-
     public Object GetObject(string assetName)
     {
-        GameObject prefab = Resources.Load<GameObject>(assetName);
-        if (scripts.ContainsKey(assetName))
-        {
-            prefab.AddComponent(scripts[assetName]);
-        }
-        return prefab;
+        return Resources.Load<GameObject>(assetName);
     }
 
     public Sprite GetSprite(string assetName)

@@ -10,25 +10,18 @@ public class BigSlotTests : EngineTest
     readonly List<string> chain = new List<string>();
     void Handed(BigSlotEffectType now, BigSlotEffectType next) => chain.Add(now + ">" + next);
 
-    static T Live<T>(T prefab) where T : Component
+    static T Live<T>() where T : Component
     {
-        prefab.transform.SetParent(null);
+        var view = Prefabs.Place(typeof(T).Name).GetComponent<T>();
         Engine.RunFrames(1);
-        return prefab;
+        return view;
     }
 
     [Fact]
     public void FiveReelsStopInOrderAndSlowAfterTheThirdScatter()
     {
-        var prefab = Prefabs.Build<BigSlotMachineControl>();
-        var nodes = new Transform[5];
-        for (int i = 0; i < 5; i++) { nodes[i] = new GameObject("reel" + i, typeof(RectTransform)).transform; nodes[i].SetParent(prefab.transform, false); }
-        var sprites = new Sprite[12];
-        for (int i = 0; i < 12; i++) sprites[i] = Sprite.Create(new Texture2D(8, 8), new Rect(0, 0, 8, 8), Vector2.zero);
-        SetField(prefab, "nodes", nodes);
-        SetField(prefab, "sprites", sprites);
-        prefab.delayTime = 1f;
-        var machine = Live(prefab);
+        var machine = Live<BigSlotMachineControl>();
+        machine.delayTime = 1f;
         Engine.RunFrames(3);
         Assert.Equal(11, machine.slots[4].slotObjs.Length);
         int stopped = 0;
@@ -64,9 +57,7 @@ public class BigSlotTests : EngineTest
     [Fact]
     public void MegaWinScatterAndSummaryHandOn()
     {
-        var mega = Prefabs.Build<BigSlotMegaWinEffect>();
-        mega.controller.mask = new GameObject("mask");
-        mega = Live(mega);
+        var mega = Live<BigSlotMegaWinEffect>();
         mega.OnPlayEffect(1000, 999, Handed);
         Assert.Equal(new[] { "BigWin>None" }, chain);
         mega.OnPlayEffect(1000, 25000, Handed);
@@ -81,9 +72,7 @@ public class BigSlotTests : EngineTest
         Assert.Equal("FlyMoney>Scatter", chain[1]);
         Assert.False(mega.controller.mask.activeSelf);
 
-        var scatter = Prefabs.Build<BigSlotScatterEffect>();
-        scatter.controller.mask = new GameObject("mask2");
-        scatter = Live(scatter);
+        var scatter = Live<BigSlotScatterEffect>();
         var grid = new GameObject[5, 3];
         for (int i = 0; i < 5; i++) for (int j = 0; j < 3; j++) grid[i, j] = new GameObject("cell", typeof(Image));
         var symbols = new byte[5, 3] { { 11, 1, 2 }, { 3, 11, 4 }, { 5, 6, 11 }, { 7, 8, 9 }, { 0, 1, 2 } };
@@ -107,10 +96,8 @@ public class BigSlotTests : EngineTest
         scatter.StartCoroutine(scatter.OnPlayEffect(0, 0, 0, symbols, grid, Handed));
         Assert.Equal("Summary>None", chain[3]);
 
-        var summary = Prefabs.Build<BigSlotSummaryEffect>();
-        summary.controller.mask = new GameObject("mask3");
+        var summary = Live<BigSlotSummaryEffect>();
         summary.freeBar.topBar.SetActive(true);
-        summary = Live(summary);
         summary.OnPlayEffect(0, 3, 100, Handed);
         Assert.Equal("Win>None", chain[4]);
         summary.OnPlayEffect(1, 3, 12000, Handed);
@@ -126,7 +113,7 @@ public class BigSlotTests : EngineTest
     [Fact]
     public void MoneyAndTimers()
     {
-        var money = Live(Prefabs.Build<BigSlotPlayerMoneyControl>());
+        var money = Live<BigSlotPlayerMoneyControl>();
         var text = money.GetComponentInChildren<Text>();
         money.ShowPlayerMoney(1000);
         Assert.Equal("1,000", text.text);
@@ -137,7 +124,7 @@ public class BigSlotTests : EngineTest
         Engine.RunFrames(40);
         Assert.Equal("5,000", text.text);
 
-        var countdown = Live(Prefabs.Build<BigSlotChampionCountDownTimer>());
+        var countdown = Live<BigSlotChampionCountDownTimer>();
         var shown = countdown.GetComponentInChildren<Text>();
         int ended = 0;
         countdown.FinishCountDownEvent = () => ended++;
@@ -147,21 +134,20 @@ public class BigSlotTests : EngineTest
         countdown.ShowTime(10);
         Engine.RunFrames(62);
         Assert.Equal("01:02:03", shown.text);
-        var late = Live(Prefabs.Build<BigSlotChampionCountDownTimer>());
+        var late = Live<BigSlotChampionCountDownTimer>();
         late.ShowTime(90000);
         Engine.RunFrames(1);
         Assert.Equal("00:00:00", late.GetComponentInChildren<Text>().text);
-        var soon = Live(Prefabs.Build<BigSlotChampionCountDownTimer>());
+        var soon = Live<BigSlotChampionCountDownTimer>();
         soon.FinishCountDownEvent = () => ended++;
         soon.ShowTime(1);
         Engine.RunFrames(70);
         Assert.Equal(1, ended);
         Assert.Equal("00:00:00", soon.GetComponentInChildren<Text>().text);
 
-        var fresh = Prefabs.Build<BigSlotChampionFreshTimer>();
+        var fresh = Live<BigSlotChampionFreshTimer>();
         SetField(fresh, "frequency", 1f);
         fresh.rankType = BigSlotRankType.Weekly;
-        fresh = Live(fresh);
         var ranks = new List<byte>();
         fresh.FreshRankEvent = r => ranks.Add(r);
         fresh.EnableFreshTimer();

@@ -27,45 +27,6 @@ public class DailyTaskTests : EngineTest
         account = server.ByUid(Player.Instance.UserId);
     }
 
-    static GameObject Child(GameObject parent, string name, params Type[] types)
-    {
-        var go = new GameObject(name, types);
-        go.transform.SetParent(parent.transform, false);
-        return go;
-    }
-
-    /// <summary>The panel's objects as its prefab has them.</summary>
-    DailyTaskView BuildView()
-    {
-        var prefabs = new GameObject("Prefabs");
-        prefabs.SetActive(false);
-        var item = Child(prefabs, "DailyTaskItem", typeof(RectTransform));
-        var itemScript = item.AddComponent<DailyTaskItem>();
-        SetField(itemScript, "nameText", Child(item, "Name").AddComponent<Text>());
-        SetField(itemScript, "descText", Child(item, "Desc").AddComponent<Text>());
-        SetField(itemScript, "progressText", Child(item, "Progress").AddComponent<Text>());
-        SetField(itemScript, "acceptButton", Child(item, "Accept").AddComponent<Button>());
-        SetField(itemScript, "goCompleteButton", Child(item, "Go").AddComponent<Button>());
-
-        var root = new GameObject("DailyTaskView");
-        root.SetActive(false);
-        var view = root.AddComponent<DailyTaskView>();
-        var box = Child(root, "Box").AddComponent<DailyTaskBoxIntergral>();
-        SetField(box, "scoreText", Child(box.gameObject, "Score").AddComponent<Text>());
-        SetField(box, "boxButton", Child(box.gameObject, "Open").AddComponent<Button>());
-        var countdown = Child(root, "Countdown").AddComponent<DailyTaskCountdownView>();
-        SetField(countdown, "timeText", countdown.gameObject.AddComponent<Text>());
-        view.dailyTaskBoxIntergral = box;
-        view.countdownView = countdown;
-        view.dailyTaskItemScrollView = Child(root, "Scroll", typeof(RectTransform));
-        view.dailyTaskItemScrollView.GetComponent<RectTransform>().sizeDelta = new Vector2(400, 300);
-        view.dailyTaskItemContainer = Child(view.dailyTaskItemScrollView, "Content", typeof(RectTransform)).transform;
-        view.dailyTaskItemPrefab = item;
-        view.titleImg = Child(root, "Title").AddComponent<Image>();
-        SetField(view, "titleImage", view.titleImg.gameObject.AddComponent<TitleImageLocalizable>());
-        return view;
-    }
-
     DailyTaskItem[] Items(DailyTaskView view) => view.dailyTaskItemContainer.gameObject.GetComponentsInChildren<DailyTaskItem>();
 
     [Fact]
@@ -112,13 +73,14 @@ public class DailyTaskTests : EngineTest
     {
         LoginToHall();
         account.vipFlag = 1;
-        var view = BuildView();
-        view.gameObject.SetActive(true);
+        Singleton<ActivityManager>.Instance.ShowCommonActivitys();
+        Assert.True(Engine.RunUntil(() => GameObject.Find("CommonActivity") != null, 5));
+        var view = GameObject.Find("CommonActivity").GetComponentInChildren<DailyTaskView>();
         Assert.True(Engine.RunUntil(() => Items(view).Length == 3 && Items(view)[0].dailyTaskBase != null, 5));
         Assert.Equal(new[] { 2, 1, 3 }, Array.ConvertAll(Items(view), i => i.dailyTaskBase.taskId));
         Assert.True(tasks.isActive);
         Assert.False(tasks.haveClaim);
-        Assert.Equal(new Vector2(400, 300), view.dailyTaskItemScrollView.GetComponent<RectTransform>().sizeDelta);
+        Assert.Equal(Vector2.zero, view.dailyTaskItemScrollView.GetComponent<RectTransform>().sizeDelta);
         Assert.Equal("0/40", view.dailyTaskBoxIntergral.GetComponentInChildren<Text>().text);
         Assert.False(view.dailyTaskBoxIntergral.GetComponentInChildren<Button>().interactable);
         Assert.Null(view.GetComponentInChildren<LoadEffect>());
@@ -127,7 +89,7 @@ public class DailyTaskTests : EngineTest
         Assert.True(Engine.RunUntil(() => tasks.haveClaim, 5));
         tasks.RequireDailyTaskState();
         Assert.True(Engine.RunUntil(() => Items(view)[0].dailyTaskBase.taskId == 1, 5));
-        Items(view)[0].transform.Find("Accept").GetComponent<Button>().onClick.Invoke();
+        Items(view)[0].transform.Find("acceptButton").GetComponent<Button>().onClick.Invoke();
         Assert.True(Engine.RunUntil(() => GameObject.Find("PrizesView") != null, 5));
         Assert.Equal("2,000 chips", GameObject.Find("PrizesView").GetComponentInChildren<Text>().text);
         UnityEngine.Object.Destroy(GameObject.Find("PrizesView"));
@@ -135,7 +97,7 @@ public class DailyTaskTests : EngineTest
         server.FinishTask(account, 2);
         tasks.RequireDailyTaskState();
         Assert.True(Engine.RunUntil(() => Items(view)[0].dailyTaskBase.taskId == 2 && Items(view)[2].dailyTaskBase.taskId == 1, 5));
-        Items(view)[0].transform.Find("Accept").GetComponent<Button>().onClick.Invoke();
+        Items(view)[0].transform.Find("acceptButton").GetComponent<Button>().onClick.Invoke();
         Assert.True(Engine.RunUntil(() => GameObject.Find("PrizesView") != null, 5));
         UnityEngine.Object.Destroy(GameObject.Find("PrizesView"));
         tasks.RequireDailyTaskState();
@@ -160,7 +122,7 @@ public class DailyTaskTests : EngineTest
     [Fact]
     public void GoCompleteRoutesByViewType()
     {
-        var view = BuildView();
+        var view = Prefabs.Place("ActivityCenter").GetComponentInChildren<DailyTaskView>();
         var go = typeof(DailyTaskView).GetMethod("GoCompleteButtonEvent", BindingFlags.Instance | BindingFlags.NonPublic);
         DailyTaskBase Task(Config.ViewType type) => new DailyTaskBase { dailyTaskConfigInfo = new DailyTaskConfigInfo { vtype = type, oldBlindAndStalls = 100, newbieLevel = 0 } };
         void Route(Config.ViewType type) => go.Invoke(view, new object[] { Task(type) });

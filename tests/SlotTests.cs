@@ -24,25 +24,6 @@ public class SlotTests : EngineTest
         RoomDataCenter.Instance.blind = new Blind { smallBlind = 50, bigBlind = 100 };
         Player.Instance.isSitdown = true;
 
-        var prefab = Prefabs.Build<SlotView>();
-        prefab.barBtn.gameObject.AddComponent<SlotTouchMove>();
-        prefab.sprites = new Sprite[7];
-        for (int i = 0; i < 7; i++) { prefab.sprites[i] = Sprite.Create(new Texture2D(8, 8), new Rect(0, 0, 8, 8), Vector2.zero); prefab.sprites[i].name = "symbol" + i; }
-        prefab.slotScrollViewNodes = new Transform[3];
-        for (int i = 0; i < 3; i++) { prefab.slotScrollViewNodes[i] = new GameObject("reel" + i, typeof(RectTransform)).transform; prefab.slotScrollViewNodes[i].SetParent(prefab.slotMachine.transform, false); }
-        prefab.slotLevelList = new List<GameObject>();
-        for (int i = 0; i < 4; i++)
-        {
-            var cell = new GameObject("stake" + i, typeof(RectTransform));
-            cell.transform.SetParent(prefab.slotLevelListView.transform, false);
-            cell.AddComponent<Toggle>();
-            cell.AddComponent<PotCell>();
-            new GameObject("Text").AddComponent<Text>().transform.SetParent(cell.transform, false);
-            prefab.slotLevelList.Add(cell);
-        }
-        prefab.slotRuleCells = new List<GameObject>();
-        Resources.Register("SlotView", prefab.gameObject);
-        Resources.Register("SlotAwardCell", Prefabs.Build<SlotRuleCell>().gameObject);
         Singleton<SlotManager>.Instance.ShowSlotView();
         Assert.True(Engine.RunUntil(() => GameObject.Find("SlotView") != null, 5));
         view = GameObject.Find("SlotView").GetComponent<SlotView>();
@@ -73,7 +54,7 @@ public class SlotTests : EngineTest
         }, 600));
         Assert.Equal(new[] { 0, 1, 2 }, stops);
         for (int i = 0; i < 3; i++)
-            Assert.Equal("symbol3", view.slots[i].slotObjs[view.rewardResult[i, 0]].GetComponent<Image>().sprite.name);
+            Assert.Equal("sprites3", view.slots[i].slotObjs[view.rewardResult[i, 0]].GetComponent<Image>().sprite.name);
         Assert.True(SpinDone());
         Assert.Equal(before - 50 + 5000, account.chips);
         Assert.Equal(account.chips, Player.Instance.GameChips);

@@ -8,12 +8,6 @@ using Xunit;
 
 public class ValentineTests : EngineTest
 {
-    static T Live<T>(T prefab) where T : Component
-    {
-        prefab.transform.SetParent(null);
-        return prefab;
-    }
-
     [Fact]
     public void MainViewFilledFromTheServer()
     {
@@ -25,12 +19,7 @@ public class ValentineTests : EngineTest
         var account = server.ByUid(Player.Instance.UserId);
         account.cupid = new GameServer.CupidState();
 
-        var prefab = Prefabs.Build<ValentineDayMainView>();
-        GameObject Field(string name) => prefab.transform.Find(name).gameObject;
-        Field("vipOnlyObj").AddComponent<SkeletonGraphic>();
-        new GameObject("badge").AddComponent<Image>().transform.SetParent(Field("vipOnlyObj").transform, false);
-        new GameObject("Text").AddComponent<Text>().transform.SetParent(Field("tip").transform, false);
-        var view = Live(prefab);
+        var view = Prefabs.Place("ValentineDayMainView");
         Text Txt(string name) => view.transform.Find(name).GetComponent<Text>();
         var hand = view.transform.Find("handEffect").gameObject;
         Assert.True(Engine.RunUntil(() => Txt("arrowNumTxt").text == "2", 5));
@@ -73,14 +62,11 @@ public class ValentineTests : EngineTest
     [Fact]
     public void HeartMovesBetweenTheBalloonsLeft()
     {
-        var prefab = Prefabs.Build<ValentineDayHeart>();
-        prefab.gameObject.AddComponent<SkeletonGraphic>();
-        new GameObject("img").AddComponent<Image>().transform.SetParent(prefab.transform, false);
-        SetField(prefab, "para", 0.0001f);
-        var pos = prefab.transform.Find("posArr").GetComponent<ValentineDayPos>();
-        pos.clickTargetArr = new GameObject[16];
-        for (int i = 0; i < 16; i++) { pos.clickTargetArr[i] = new GameObject("b" + (i + 1)); pos.clickTargetArr[i].transform.position = new Vector3(i + 1, 100, 0); }
-        var heart = Live(prefab);
+        var heart = Prefabs.Place("ValentineDayMainView").GetComponentInChildren<ValentineDayHeart>();
+        heart.transform.SetParent(null);
+        SetField(heart, "para", 0.0001f);
+        var pos = heart.transform.Find("posArr").GetComponent<ValentineDayPos>();
+        for (int i = 0; i < 16; i++) { pos.clickTargetArr[i].transform.SetParent(null); pos.clickTargetArr[i].transform.position = new Vector3(i + 1, 100, 0); }
         heart.transform.position = new Vector3(0, 0, 0);
         Engine.RunFrames(1);
         int At() => (int)Math.Round(heart.transform.position.x);
@@ -134,9 +120,7 @@ public class ValentineTests : EngineTest
         Assert.True(Engine.RunUntil(() => Configs.Instance.isFinished, 5));
         LocalizeString.Instance.StartLocalization();
         Assert.True(Engine.RunUntil(() => LocalizeString.Instance.isFinished, 5));
-        var prefab = Prefabs.Build<ValentineDayInvition>();
-        Resources.Register("ValentineDayInvition", prefab.gameObject);
-        var popup = (GameObject)UnityEngine.Object.Instantiate(Resources.Load<GameObject>("ValentineDayInvition"));
+        var popup = Prefabs.Place("ValentineDayInvition");
         Assert.Equal("Valentine's Day is here!\nCupid invites you to shoot the balloons.\nYou received one arrow.\nShoot now!",
             popup.transform.Find("descTxt").GetComponent<Text>().text);
         var logs = new List<string>();

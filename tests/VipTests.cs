@@ -15,17 +15,7 @@ public class VipTests : EngineTest
     {
         new GameObject("GameStart").AddComponent<GameStart>();
         Assert.True(Engine.RunUntil(() => SceneLoaderManager.Instance.currentSceneName == "Login", 5));
-        foreach (var screen in new[] { "NonVIPPrivileges", "NormalVIPPrivileges", "TopVIPPrivileges", "VIPLevelUpView" })
-            Resources.Register(screen, Build(screen).gameObject);
     }
-
-    static Component Build(string name) => name switch
-    {
-        "NonVIPPrivileges" => Prefabs.Build<NonVIPPrivileges>(),
-        "NormalVIPPrivileges" => Prefabs.Build<NormalVIPPrivileges>(),
-        "TopVIPPrivileges" => Prefabs.Build<TopVIPPrivileges>(),
-        _ => Prefabs.Build<VIPLevelUpView>(),
-    };
 
     void LoginToHall()
     {
@@ -129,8 +119,7 @@ public class VipTests : EngineTest
     public void FlagSettingAndHeadIcon()
     {
         LoginToHall();
-        var setting = Prefabs.Build<VIPFlagSetting>();
-        setting.transform.SetParent(null);
+        var setting = Prefabs.Place("VIPFlagSetting");
         Engine.RunFrames(1);
         var button = setting.transform.Find("flagBtn").GetComponent<Button>();
         Sprite open = button.image.sprite;
@@ -141,9 +130,7 @@ public class VipTests : EngineTest
         Singleton<VIPMenberShipManager>.Instance.vipFlagChangedHandler(7);
         Assert.Same(open, button.image.sprite);
 
-        var icon = Prefabs.Build<PlayerVIPIcon>();
-        SetField(icon, "isOnlyShowVIPLevel", true);
-        icon.transform.SetParent(null);
+        var icon = Prefabs.Place("PlayerVIPIcon");
         var image = icon.transform.Find("vipIcon").GetComponent<Image>();
         image.enabled = false;
         Engine.RunFrames(1);

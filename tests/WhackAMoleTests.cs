@@ -138,11 +138,8 @@ public class WhackAMoleTests : EngineTest
     [Fact]
     public void PickerCellTimerAndTestPanel()
     {
-        var picker = Prefabs.Build<WhackAMoleSelectTicket>();
-        var cell = Prefabs.Build<WhackAMoleSelectCell>();
-        cell.transform.SetParent(picker.transform, false);
-        SetField(picker, "selectCells", new[] { cell });
-        picker.transform.SetParent(null);
+        var picker = Prefabs.Place("WhackAMoleSelectTicket").GetComponent<WhackAMoleSelectTicket>();
+        var cell = picker.transform.Find("selectCells0").GetComponent<WhackAMoleSelectCell>();
         Engine.RunFrames(1);
         var list = picker.transform.Find("selectView").gameObject;
         Assert.Equal("1", picker.transform.Find("ticketNumText").GetComponent<Text>().text);
@@ -160,8 +157,7 @@ public class WhackAMoleTests : EngineTest
         cell.OnPointerUp(new PointerEventData());
         Assert.Equal(new Color32(254, 253, 218, 255), (Color32)label.color);
 
-        var timer = Prefabs.Build<WhackAMoleTimer>();
-        timer.transform.SetParent(null);
+        var timer = Prefabs.Place("WhackAMoleTimer").GetComponent<WhackAMoleTimer>();
         var shown = timer.transform.Find("countDownText").GetComponent<Text>();
         timer.StartTimer(2.5f);
         Assert.Equal("3", shown.text);
@@ -171,14 +167,10 @@ public class WhackAMoleTests : EngineTest
         Assert.Equal("0", shown.text);
         Assert.True(timer.isPause);
 
-        var panel = Prefabs.Build<WhackAMoleTest>();
-        panel.whackAMoleDataHelp = Prefabs.Build<WhackAMoleDataHelp>();
+        var panel = Prefabs.Place("WhackAMoleTest").GetComponent<WhackAMoleTest>();
         panel.whackAMoleDataHelp.speedInit = 1.5f;
         panel.whackAMoleDataHelp.addPointMoleRate = 10;
         panel.whackAMoleDataHelp.addTimeMoleRate = 5;
-        panel.inputs = new InputField[15];
-        for (int i = 0; i < 15; i++) panel.inputs[i] = new GameObject("input" + i).AddComponent<InputField>();
-        panel.transform.SetParent(null);
         Engine.RunFrames(1);
         Assert.Equal("1.5", panel.inputs[0].text);
         Assert.Equal("10", panel.inputs[7].text);

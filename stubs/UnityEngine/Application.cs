@@ -173,23 +173,12 @@ namespace UnityEngine
                 asset.name = Path.GetFileName(path);
                 return asset;
             }
-            if (type == typeof(GameObject)) return prefabs.TryGetValue(path, out var prefab) ? prefab : Prefab(Path.GetFileName(path));
+            if (type == typeof(GameObject)) return Prefabs.Load(Path.GetFileName(path)) ?? Prefab(Path.GetFileName(path));
             if (type == typeof(Sprite)) return Sprite.Create(new Texture2D(1, 1), new Rect(0, 0, 1, 1), Vector2.zero);
             if (type == typeof(Texture2D)) return new Texture2D(1, 1);
             return null;
         }
-        static readonly Dictionary<string, GameObject> prefabs = new Dictionary<string, GameObject>();
-
-        /// <summary>Makes a built object the prefab Load gives for its path: the asset data a
-        /// project's prefabs hold, which a run provides. It leaves the scene.</summary>
-        public static void Register(string path, GameObject prefab)
-        {
-            MakeAsset(prefab);
-            prefab.transform.SetParent(null, false);
-            prefabs[path] = prefab;
-        }
-
-        static void MakeAsset(GameObject go)
+        internal static void MakeAsset(GameObject go)
         {
             foreach (Transform child in go.transform) MakeAsset(child.gameObject);
             Engine.Unregister(go);
@@ -214,7 +203,7 @@ namespace UnityEngine
 
         public static AsyncOperation UnloadUnusedAssets() { return new AsyncOperation { isDone = true }; }
 
-        static object Convert(JsonNode node, Type type)
+        internal static object Convert(JsonNode node, Type type)
         {
             if (node == null) return null;
             if (type == typeof(string)) return node.GetValue<string>();
