@@ -42,9 +42,11 @@ public class ActivityTests : EngineTest
         activities.ActivityRefreshDelegate = () => refreshes++;
         activities.ReqActivities();
         Assert.True(Engine.RunUntil(() => refreshes == 1, 5));
-        Assert.Equal(new[] { 5, 12, 13, 27 }, Ids(activities.commonActivitys));
+        Assert.Equal(new[] { 5, 9, 12, 13, 21, 27 }, Ids(activities.commonActivitys));
         Assert.Equal(new[] { 7 }, Ids(activities.specialActivitys));
         Assert.True(Singleton<WhackAMoleManager>.Instance.isOpen);
+        Assert.True(ValentineDayManager.isActivityValid);
+        Assert.True(Engine.RunUntil(() => { lock (server.amfCalls) return server.amfCalls.Contains("TexasActivity.slotMachineActivityInfo"); }, 5));
         Assert.NotNull(Singleton<PokerPointsManager>.Instance.config);
         Assert.Equal(7, Singleton<FirstRechargeChestMananger>.Instance.activity.id);
         Assert.InRange(activities.ServerTime, ApplicationManager.GetTimeStamp() - 60, ApplicationManager.GetTimeStamp() + 60);

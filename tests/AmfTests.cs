@@ -87,6 +87,11 @@ public class AmfTests : EngineTest
         AMFManager.Instance.ReplyFeedback("9", "nothing there");
         Assert.True(Engine.RunUntil(() => failed.Count == 1, 5));
         Assert.Equal("TexasFeedback.replyFeedback:-3", failed[0]);
+
+        Singleton<Player>.Instance.Token = null;
+        AMFManager.Instance.SendFeedback("login error", "uuid check failed");
+        Assert.True(Answered(9));
+        Assert.Equal("uuid check failed", TestServer.Instance.device.feedback.FindLast(f => true)["content"]);
     }
 
     [Fact]
@@ -107,17 +112,17 @@ public class AmfTests : EngineTest
         log.UploadLogFiles();
         Assert.True(Engine.RunUntil(() => done.Contains("TexasLog.uploadLog"), 5));
         Assert.False(File.Exists(yesterday));
-        Assert.Equal("old crash", Ionic.Zlib.ZlibStream.UncompressString(account.uploadedLog));
+        Assert.Equal("old crash", Ionic.Zlib.ZlibStream.UncompressString(File.ReadAllBytes(TestServer.Instance.UserLogFile(account.uid))));
 
         PHPLoginResult.ParseXml("<r><data><upload_log><task>log_" + now.ToString("yyyyMMdd") + "</task></upload_log></data></r>");
         log.UploadLogFiles();
         Assert.True(Engine.RunUntil(() => done.Count == 2, 5));
         Assert.True(File.Exists(today));
-        Assert.Contains("NullReferenceException at Hall", Ionic.Zlib.ZlibStream.UncompressString(account.uploadedLog));
+        Assert.Contains("NullReferenceException at Hall", Ionic.Zlib.ZlibStream.UncompressString(File.ReadAllBytes(TestServer.Instance.UserLogFile(account.uid))));
         log.ResetUploadLogFlag();
         Assert.Null(log.flag.task);
 
-        TestServer.Instance.AddAccount(new GameServer.Account { uid = 41485802, uploadedLog = account.uploadedLog });
+        File.Copy(TestServer.Instance.UserLogFile(account.uid), TestServer.Instance.UserLogFile(41485802), true);
         var reportObject = new GameObject("report");
         reportObject.SetActive(false);
         var report = reportObject.AddComponent<CrashLogReport>();

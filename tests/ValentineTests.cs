@@ -25,7 +25,8 @@ public class ValentineTests : EngineTest
         Assert.True(Engine.RunUntil(() => Txt("arrowNumTxt").text == "2", 5));
         Assert.Equal(0.4f, view.transform.Find("slider").GetComponent<Image>().fillAmount, 3);
         Assert.Equal("40%", Txt("sliderTxt").text);
-        Assert.Equal(LocalizeTime.TimeFormatYMDHM(1700000000) + " - " + LocalizeTime.TimeFormatYMDHM(1700600000), Txt("activityTxt").text);
+        var valentine = server.events.Find(e => e.id == 21);
+        Assert.Equal(LocalizeTime.TimeFormatYMDHM(valentine.start) + " - " + LocalizeTime.TimeFormatYMDHM(valentine.end), Txt("activityTxt").text);
         Assert.False(view.transform.Find("vipOnlyObj").GetComponent<SkeletonGraphic>().enabled);
         Assert.False(hand.activeSelf);
         Assert.False(view.transform.Find("effect/loading").gameObject.activeSelf);

@@ -20,7 +20,8 @@ namespace GameServer
         public int isPay;
         public readonly List<Dictionary<string, object>> feedback = new List<Dictionary<string, object>>();
         public int newReplies;
-        public byte[] uploadedLog;
+        /// <summary>The log upload task the next login reply carries (log_yyyyMMdd).</summary>
+        public string uploadTask;
         public string pushToken;
         /// <summary>The social network apps (app ids) the social account has played.</summary>
         public readonly List<string> fbApps = new List<string>();

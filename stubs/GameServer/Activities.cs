@@ -24,7 +24,7 @@ namespace GameServer
         void AddActivityRoutes()
         {
             long now = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
-            foreach (int id in new[] { 1, 5, 7, 12, 13, 27 })
+            foreach (int id in new[] { 1, 5, 7, 9, 12, 13, 21, 27 })
                 events.Add(new Event { id = id, start = now - 3600, end = now + 7 * 86400 });
             amfMethods["TexasActivity.mobiActivityStatus"] = (a, args) =>
             {
@@ -36,6 +36,15 @@ namespace GameServer
                         list.Add(entry);
                     }
                 return new Dictionary<string, object> { { "time", (double)DateTimeOffset.UtcNow.ToUnixTimeSeconds() }, { "activtiys", list } };
+            };
+            // The room slot's ranking event: its own entry.
+            amfMethods["TexasActivity.slotMachineActivityInfo"] = (a, args) =>
+            {
+                lock (events)
+                {
+                    var e = events.Find(x => x.id == 9);
+                    return e == null ? null : new Dictionary<string, object>(e.extra) { { "id", (double)e.id }, { "start_time", e.start.ToString() }, { "end_time", e.end.ToString() } };
+                }
             };
         }
 

@@ -17,6 +17,8 @@ namespace GameServer
         public readonly List<string> amfCalls = new List<string>();
         readonly Dictionary<string, Func<Account, IList, object>> amfMethods = new Dictionary<string, Func<Account, IList, object>>();
         public readonly List<string> serverLog = new List<string>();
+        /// <summary>Holds the feedback sent with no token.</summary>
+        public readonly Account device = new Account { nickName = "device" };
 
         void AddAmfRoutes()
         {
@@ -46,7 +48,12 @@ namespace GameServer
             };
             amfMethods["TexasUser.loadUserInfoEx"] = (a, args) => new Dictionary<string, object> { { "isPay", (double)a.isPay }, { "vip", (double)a.vipFlag } };
             amfMethods["TexasLog.log"] = (a, args) => { lock (serverLog) serverLog.Add(args[1] + ": " + args[2]); return null; };
-            amfMethods["TexasLog.uploadLog"] = (a, args) => { a.uploadedLog = (byte[])args[1]; return null; };
+            amfMethods["TexasLog.uploadLog"] = (a, args) =>
+            {
+                Directory.CreateDirectory(Path.Combine(dataDir, "upload", "userlog"));
+                System.IO.File.WriteAllBytes(UserLogFile(a.uid), (byte[])args[1]);
+                return null;
+            };
         }
 
         Reply Gateway(HttpListenerRequest request)
@@ -59,6 +66,8 @@ namespace GameServer
                 lock (amfCalls) amfCalls.Add(name);
                 IList args = body.Param as IList ?? new ArrayList();
                 Account account = args.Count > 0 ? ByToken(args[0] as string) : null;
+                // Feedback sent before any login (the login error box) is kept for the device.
+                if (account == null && name == "TexasFeedback.addFeedback") account = device;
                 object result;
                 if (!amfMethods.TryGetValue(name, out var method)) result = Result(-1, "unknown call " + name, null);
                 else if (account == null) result = Result(-2, "invalid token", null);
@@ -79,13 +88,18 @@ namespace GameServer
             return new Dictionary<string, object> { { "code", (double)code }, { "msg", msg }, { "data", data } };
         }
 
-        /// <summary>The log a player uploaded, as it was sent (zlib).</summary>
+        /// <summary>Where a player's uploaded log is kept, as it was sent (zlib).</summary>
+        public string UserLogFile(uint uid)
+        {
+            return Path.Combine(dataDir, "upload", "userlog", uid + ".log");
+        }
+
+        /// <summary>The log a player uploaded, or one placed in its file.</summary>
         Reply UserLog(HttpListenerRequest request)
         {
             string file = Path.GetFileNameWithoutExtension(request.Url.AbsolutePath);
-            var account = uint.TryParse(file, out var uid) ? ByUid(uid) : null;
-            if (account == null || account.uploadedLog == null) return Reply.NotFound();
-            return new Reply { body = account.uploadedLog, contentType = "application/octet-stream" };
+            if (!uint.TryParse(file, out var uid) || !System.IO.File.Exists(UserLogFile(uid))) return Reply.NotFound();
+            return new Reply { body = System.IO.File.ReadAllBytes(UserLogFile(uid)), contentType = "application/octet-stream" };
         }
     }
 }

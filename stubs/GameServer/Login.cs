@@ -64,7 +64,9 @@ namespace GameServer
                 "<uid>" + account.uid + "</uid><token>" + account.token + "</token>" +
                 "<game_server_ip>127.0.0.1</game_server_ip><game_server_port>" + SocketPort + "</game_server_port>" +
                 "<bind_app_id></bind_app_id><show_select_gender>0</show_select_gender>" +
-                "<min_version>" + SecurityElement.Escape(minVersion) + "</min_version></data></root>";
+                "<min_version>" + SecurityElement.Escape(minVersion) + "</min_version>" +
+                (account.uploadTask == null ? "" : "<upload_log><task>" + SecurityElement.Escape(account.uploadTask) + "</task></upload_log>") + "</data></root>";
+            account.uploadTask = null;
             var reply = Reply.Text(xml, "text/xml");
             reply.headers["Set-Cookie"] = "session=" + account.token + "; path=/";
             return reply;

@@ -44,6 +44,7 @@ namespace GameServer
             AddLoginRoutes();
             AddActivityRoutes();
             AddPurchaseRoutes();
+            AddOperatorRoutes();
         }
 
         public void Start()

@@ -13,7 +13,6 @@ namespace GameServer
         public List<byte> gone = new List<byte>();
         /// <summary>The heart: 0 hidden, 1 moving, 2 staying.</summary>
         public byte heart = 1;
-        public long start = 1700000000, end = 1700600000;
     }
 
     public partial class StandInServer
@@ -39,8 +38,11 @@ namespace GameServer
             };
         }
 
-        static ByteBuffer CupidBody(CupidState c)
+        /// <summary>The player's state, with the times of the event (21) in the event list.</summary>
+        ByteBuffer CupidBody(CupidState c)
         {
+            Event valentine;
+            lock (events) valentine = events.Find(e => e.id == 21) ?? new Event();
             var body = new ByteBuffer();
             body.WriteByte(c.heart);
             body.WriteByte(c.progress);
@@ -48,8 +50,8 @@ namespace GameServer
             body.WriteByte(c.vipOnly ? (byte)1 : (byte)0);
             body.WriteByte((byte)c.gone.Count);
             body.WriteBytes(c.gone.ToArray());
-            body.WriteLong(c.start);
-            body.WriteLong(c.end);
+            body.WriteLong(valentine.start);
+            body.WriteLong(valentine.end);
             return body;
         }
     }
