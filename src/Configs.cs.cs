@@ -15,6 +15,11 @@ public class Configs : MonoBehaviorSingleton<Configs>
     /// </summary>
     public bool isFinished;
 
+    /// <summary>
+    /// Whether a read left configs to use.
+    /// </summary>
+    public bool HasData { get { return datas.Count > 0; } }
+
     private ConfigsData currentData;
     private Dictionary<string, ConfigsData> datas = new Dictionary<string, ConfigsData>();
 

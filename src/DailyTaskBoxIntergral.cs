@@ -4,7 +4,7 @@ using UnityEngine.UI;
 
 /// <summary>
 /// The VIP chest of the daily tasks: the score toward it, and its button once the score is
-/// reached.
+/// reached and the chest is not taken yet.
 /// </summary>
 public class DailyTaskBoxIntergral : MonoBehaviour
 {
@@ -32,6 +32,7 @@ public class DailyTaskBoxIntergral : MonoBehaviour
     {
         this.info = info;
         scoreText.text = Math.Min(info.currentScore, info.score) + "/" + info.score;
-        boxButton.interactable = info.currentScore >= info.score;
+        // A chest already taken today is shown as taken.
+        boxButton.interactable = info.currentScore >= info.score && !Singleton<DailyTaskManager>.Instance.dailyTaskInfo.chestId.Contains(info.chestId);
     }
 }

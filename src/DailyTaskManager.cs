@@ -395,7 +395,7 @@ public class DailyTaskManager : Singleton<DailyTaskManager>
 
     /// <summary>
     /// The flag becomes true if any task has doneFlag 1, or if the player is VIP with a score at or
-    /// above the first VIP row's threshold and chestId does not yet hold that value. Otherwise it
+    /// above the first VIP row's threshold and chestId does not yet hold that row's chest. Otherwise it
     /// takes the value of active.
     /// </summary>
     public void SetHaveClaim(bool active = false)
@@ -414,9 +414,7 @@ public class DailyTaskManager : Singleton<DailyTaskManager>
         {
             if( dailyTaskInfo.score >= dailyTaskVipConfig[0].socre)
             {
-                // chestId is checked against the score threshold, not against the chest id from
-                // config.
-                if( !dailyTaskInfo.chestId.Contains(dailyTaskVipConfig[0].socre))
+                if( !dailyTaskInfo.chestId.Contains(dailyTaskVipConfig[0].chestId))
                 {
                     haveClaim = true;
                     return;

@@ -65,10 +65,12 @@ public class DailyTaskView : MonoBehaviour
 
     void OnDisable()
     {
-        // The VIP box handler added in OnEnable is not removed here, so each enable adds one more.
         Singleton<DailyTaskManager>.Instance.showDailyTaskViewEvent -= ShowDailyTaskView;
         Singleton<DailyTaskManager>.Instance.getDailyTaskRewardEvent -= GetDailyTaskRewardEvent;
         OpenBoxFx.fxShowRewardPopup -= CanShowRewardPopup;
+
+        if( dailyTaskBoxIntergral != null )
+            dailyTaskBoxIntergral.vipBoxOnClickEvent -= AcceptButtonEvent;
     }
 
     public void ShowDailyTaskView(Model.DailyTaskInfo info)

@@ -74,7 +74,7 @@ public class DispatcherBehavior : MonoBehaviorSingleton<DispatcherBehavior>
     //下一帧执行
     void UpdateNextFrameActions()
     {
-        for (int i = 0; i < ScheduledDispatcher.Instance.nextFrameActions.Count; i++)
+        for (int i = 0; i < ScheduledDispatcher.Instance.nextFrameActions.Count; )
         {
             var delegateAction = ScheduledDispatcher.Instance.nextFrameActions[i];
             if (delegateAction == null)

@@ -20,7 +20,7 @@ public class GameStart : MonoBehaviour
         Configs.Instance.Read();
         float deadline = Time.time + configsTimeout;
         yield return new WaitUntil(() => Configs.Instance.isFinished || Time.time > deadline);
-        if (!Configs.Instance.isFinished)
+        if (!Configs.Instance.isFinished || !Configs.Instance.HasData)
         {
             Log.PrintLogError("the configs could not be read; the start stops here");
             yield break;

@@ -13,7 +13,7 @@ public class StoreManager : Singleton<StoreManager>
     /// </summary>
     public static void NoMoneyTipShowStore(Config.StoreOpenType type)
     {
-        MonoBehaviorSingleton<PopupsManager>.Instance.ShowMessage("StoreView", LocalizeString.LocalizeStringKey("whackamole_not_enough_chips"), type.ToString(), null,
+        MonoBehaviorSingleton<PopupsManager>.Instance.ShowMessage("StoreView", LocalizeString.LocalizeStringKey("whackamole_not_enough_chips"), LocalizeString.LocalizeStringKey(LocalizeKeys.StoreKeys.store), null,
             new KeyValuePair<ButtonIndex, string>(ButtonIndex.Ok, LocalizeString.LocalizeStringKey("OK")));
     }
 }

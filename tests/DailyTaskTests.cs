@@ -104,6 +104,9 @@ public class DailyTaskTests : EngineTest
         Assert.True(Engine.RunUntil(() => view.dailyTaskBoxIntergral.GetComponentInChildren<Button>().interactable, 5));
         Assert.True(tasks.haveClaim);
 
+        // Opened three times, the panel still claims once a tap.
+        for (int i = 0; i < 2; i++) { view.gameObject.SetActive(false); view.gameObject.SetActive(true); }
+        Engine.RunUntil(() => false, 0.5f);
         view.dailyTaskBoxIntergral.GetComponentInChildren<Button>().onClick.Invoke();
         Assert.True(Engine.RunUntil(() => GameObject.Find("OpenBoxFx") != null, 5));
         Engine.RunFrames(5);
@@ -113,6 +116,11 @@ public class DailyTaskTests : EngineTest
         GameObject.Find("Ok").GetComponent<Button>().onClick.Invoke();
         Engine.RunFrames(2);
         Assert.Null(GameObject.Find("OpenBoxFx"));
+        tasks.RequireDailyTaskState();
+        Assert.True(Engine.RunUntil(() => tasks.dailyTaskInfo.chestId.Contains(102), 5));
+        Engine.RunFrames(2);
+        Assert.False(tasks.haveClaim);
+        Assert.False(view.dailyTaskBoxIntergral.GetComponentInChildren<Button>().interactable);
 
         tasks.RequireGetReward(1, 1);
         Engine.RunUntil(() => false, 0.5f);

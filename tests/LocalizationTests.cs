@@ -43,7 +43,7 @@ public class LocalizationTests : EngineTest
         Configs.Instance.ServerChanged();
         Singleton<RoomEventSystem>.Instance.ChangeServerHandler();
         Assert.True(Engine.RunUntil(() => LocalizeString.LocalizeStringKey("dialog_cancel") == "Abbrechen", 5));
-        Assert.Equal("", LocalizeString.LocalizeStringKey("DailyTask"));
+        Assert.Equal("Tagesaufgaben", LocalizeString.LocalizeStringKey("DailyTask"));
     }
 
     [Fact]

@@ -58,10 +58,12 @@ public class SchedulingTests : EngineTest
     public void NextFrameActionWaitsForTheDrainTick()
     {
         ScheduledDispatcher.Instance.WaitForNextFrame(this, null, () => ran.Add("next"));
+        ScheduledDispatcher.Instance.WaitForNextFrame(this, null, () => ran.Add("second"));
+        ScheduledDispatcher.Instance.WaitForNextFrame(this, null, () => ran.Add("third"));
         Engine.RunFrames(10);
         Assert.Empty(ran);
         Engine.RunFrames(5);
-        Assert.Equal(new[] { "next" }, ran);
+        Assert.Equal(new[] { "next", "second", "third" }, ran);
     }
 
     static int staticRuns;

@@ -45,6 +45,29 @@ public class StartTests : EngineTest
     }
 
     [Fact]
+    public void MissingConfigsStopTheStartWithAMessage()
+    {
+        string shipped = Path.Combine(Application.streamingAssetsPath, "Configs/BaseConfigs.json");
+        File.Move(shipped, shipped + ".away");
+        var logs = new List<string>();
+        Application.LogCallback collect = (message, stack, type) => logs.Add(message);
+        Application.logMessageReceived += collect;
+        try
+        {
+            new GameObject("GameStart").AddComponent<GameStart>();
+            Assert.True(Engine.RunUntil(() => logs.Exists(e => e.Contains("configs could not be read")), 5));
+            Engine.RunFrames(10);
+            Assert.True(Configs.Instance.isFinished);
+            Assert.DoesNotContain(logs, l => l.Contains("configs read") || l.Contains("Exception"));
+        }
+        finally
+        {
+            Application.logMessageReceived -= collect;
+            File.Move(shipped + ".away", shipped);
+        }
+    }
+
+    [Fact]
     public void RegionConfigLookups()
     {
         ReadConfigs();

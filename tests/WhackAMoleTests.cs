@@ -62,6 +62,8 @@ public class WhackAMoleTests : EngineTest
         account.chips = 2500;
         wm.BuyTick(3);
         Assert.True(Engine.RunUntil(() => GameObject.Find("StoreView") != null, 5));
+        Assert.Equal("Not enough chips for hammers. Get chips in the shop.", TextOf("StoreView/Text"));
+        Assert.Equal("Shop", TextOf("StoreView/Title"));
         Assert.Equal(0u, wm.Ticket);
         account.chips = 10000;
         wm.BuyTick(3);
