@@ -148,36 +148,40 @@ public class LoginManager : MonoBehaviorSingleton<LoginManager>
         if (Application.platform == RuntimePlatform.IPhonePlayer
             && MonoBehaviorSingleton<ServerRouteManager>.Instance.originalCountry == Country.WORLD)
         {
-            MonoBehaviorSingleton<IOSAcountsManager>.Instance.CheckFBLoginAllCountrys(Player.Instance.FacebookId,
-             Player.Instance.FacebookToken, delegate()
+            // The accounts are recorded under the IP's country, so it is asked first.
+            MonoBehaviorSingleton<ServerRouteManager>.Instance.CheckIPCountry(() =>
             {
-                if (MonoBehaviorSingleton<IOSAcountsManager>.Instance.FBAccountInfomationExist(Player.Instance.FacebookId)
-                    && MonoBehaviorSingleton<IOSAcountsManager>.Instance.IsPopupFBSelectVersioView(Player.Instance.FacebookId))
+                MonoBehaviorSingleton<IOSAcountsManager>.Instance.CheckFBLoginAllCountrys(Player.Instance.FacebookId,
+                 Player.Instance.FacebookToken, delegate()
                 {
-                    // When the player must pick a version, the task chain is dropped and the Login
-                    // scene is shown behind the selection view.
-                    IOSSelectVersionLoginView.ShowIOSSelectVersionLogin();
-                    TaskManager.Instance.ForceCancelTask();
-                    SceneLoaderManager.LoadNoTaskOnlyScene("Login");
-                }
-                else
-                {
-                    MonoBehaviorSingleton<IOSAcountsManager>.Instance.GetFBAcountCountry(Player.Instance.FacebookId,
-                    Player.Instance.FacebookToken, delegate(Country obj)
+                    if (MonoBehaviorSingleton<IOSAcountsManager>.Instance.FBAccountInfomationExist(Player.Instance.FacebookId)
+                        && MonoBehaviorSingleton<IOSAcountsManager>.Instance.IsPopupFBSelectVersioView(Player.Instance.FacebookId))
                     {
-                        // Outside the Login scene the waiting chain is resumed. In Login, where no
-                        // chain is running, a fresh social-network login chain is started instead.
-                        if (MonoBehaviorSingleton<SceneLoaderManager>.Instance.currentSceneName != "Login")
+                        // When the player must pick a version, the task chain is dropped and the Login
+                        // scene is shown behind the selection view.
+                        IOSSelectVersionLoginView.ShowIOSSelectVersionLogin();
+                        TaskManager.Instance.ForceCancelTask();
+                        SceneLoaderManager.LoadNoTaskOnlyScene("Login");
+                    }
+                    else
+                    {
+                        MonoBehaviorSingleton<IOSAcountsManager>.Instance.GetFBAcountCountry(Player.Instance.FacebookId,
+                        Player.Instance.FacebookToken, delegate(Country obj)
                         {
-                            TaskManager.Instance.TaskCompleted(TaskName.GetFBToken);
-                        }
-                        else
-                        {
-                            TaskManager.Instance.ForceCancelTask();
-                            FBLoginTask(false);
-                        }
-                    });
-                }
+                            // Outside the Login scene the waiting chain is resumed. In Login, where no
+                            // chain is running, a fresh social-network login chain is started instead.
+                            if (MonoBehaviorSingleton<SceneLoaderManager>.Instance.currentSceneName != "Login")
+                            {
+                                TaskManager.Instance.TaskCompleted(TaskName.GetFBToken);
+                            }
+                            else
+                            {
+                                TaskManager.Instance.ForceCancelTask();
+                                FBLoginTask(false);
+                            }
+                        });
+                    }
+                });
             });
         }
         else
@@ -596,26 +600,30 @@ public class LoginManager : MonoBehaviorSingleton<LoginManager>
         if (Application.platform == RuntimePlatform.IPhonePlayer
             && MonoBehaviorSingleton<ServerRouteManager>.Instance.originalCountry == Country.WORLD)
         {
-            //是游客帐号 并且targetCountry不等于WORLD  则popup
-            if (MonoBehaviorSingleton<IOSAcountsManager>.Instance.IsNeedPopupSelectVersionView())
+            // The IP's country decides whether the guest picks a version, so it is asked first.
+            MonoBehaviorSingleton<ServerRouteManager>.Instance.CheckIPCountry(() =>
             {
-                if (MonoBehaviorSingleton<SceneLoaderManager>.Instance.currentSceneName != "Login")
+                //是游客帐号 并且targetCountry不等于WORLD  则popup
+                if (MonoBehaviorSingleton<IOSAcountsManager>.Instance.IsNeedPopupSelectVersionView())
                 {
-                    TaskManager.Instance.ForceCancelTask();
-                    SceneLoaderManager.LoadNoTaskOnlyScene("Login");
+                    if (MonoBehaviorSingleton<SceneLoaderManager>.Instance.currentSceneName != "Login")
+                    {
+                        TaskManager.Instance.ForceCancelTask();
+                        SceneLoaderManager.LoadNoTaskOnlyScene("Login");
+                    }
+                    else
+                    {
+                        MonoBehaviorSingleton<IOSAcountsManager>.Instance.PopupSelectUUIDLoginView((obj) =>
+                        {
+                            TouristLoginTask();
+                        });
+                    }
                 }
                 else
                 {
-                    MonoBehaviorSingleton<IOSAcountsManager>.Instance.PopupSelectUUIDLoginView((obj) =>
-                    {
-                        TouristLoginTask();
-                    });
+                    TouristLoginTask();
                 }
-            }
-            else
-            {
-                TouristLoginTask();
-            }
+            });
         }
         else
         {

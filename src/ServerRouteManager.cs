@@ -1,4 +1,5 @@
 using System;
+using System.Reflection;
 using UnityEngine;
 
 /// <summary>
@@ -11,7 +12,35 @@ public class ServerRouteManager : MonoBehaviorSingleton<ServerRouteManager>
     public Country originalCountry = Country.USA;
     public Country ipCountry = Country.USA;
 
+    void Awake()
+    {
+        // The country the build is made for (its AppCountry setting); play starts in it.
+        foreach (AssemblyMetadataAttribute setting in typeof(ServerRouteManager).Assembly.GetCustomAttributes(typeof(AssemblyMetadataAttribute), false))
+        {
+            if (setting.Key == "AppCountry")
+            {
+                originalCountry = country = (Country)Enum.Parse(typeof(Country), setting.Value);
+            }
+        }
+    }
+
     public override void Init()
     {
+    }
+
+    /// <summary>
+    /// Asks the router for the country of the player's IP (kept once known), then goes on.
+    /// </summary>
+    public void CheckIPCountry(Action then)
+    {
+        CheckPlayerCountry check = GetComponent<CheckPlayerCountry>() ?? gameObject.AddComponent<CheckPlayerCountry>();
+        StartCoroutine(check.CheckNewPlayerCountry(found =>
+        {
+            if (found != Country.Unknown)
+            {
+                ipCountry = found;
+            }
+            then();
+        }));
     }
 }

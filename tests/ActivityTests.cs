@@ -164,7 +164,8 @@ public class ActivityTests : EngineTest
     {
         LoginToHall();
         VIPManager.Instance.RequestVIPResourceConfig(true);
-        Assert.True(Engine.RunUntil(() => VIPManager.Instance.vipList.Count == 2 && Singleton<XMLResourceConfig>.Instance.giftList.Count == 1, 5));
+        Assert.True(Engine.RunUntil(() => VIPManager.Instance.vipList.Count == 2 && Singleton<XMLResourceConfig>.Instance.giftList.Count == 1
+            && Singleton<XMLResourceConfig>.Instance.chestList.Count > 0 && Singleton<XMLResourceConfig>.Instance.chestTreasureList.Count > 0, 5));
         Assert.Equal("20,000 chips,Silver VIP card.", activities.ParseAward(102));
         Assert.Equal("5,000 chips.", activities.ParseAward(101));
         Assert.Equal("", activities.ParseAward(999));

@@ -165,6 +165,7 @@ public class PurchaseTests : EngineTest
         Assert.Equal("Login", SceneLoaderManager.Instance.currentSceneName);
         GameObject.Find("AndroidPermissionRationale/Ok").GetComponent<Button>().onClick.Invoke();
         Assert.True(Called("RequestPermission(" + PermissionsManager.EXTERNAL_STORAGE + ")"));
+        Assert.True(TaskManager.Instance.isExecuting);
 
         Plugin("AndroidPermissionGranter", "OnDeniedNeverAsk", PermissionsManager.EXTERNAL_STORAGE);
         GameObject.Find("AndroidPermissionRationale/Right").GetComponent<Button>().onClick.Invoke();

@@ -27,6 +27,11 @@ namespace GameServer
                 else maintenance = true;
                 return Reply.Text(q["min_version"] != null ? "logins need version " + minVersion : "logins answer -2 (maintenance)");
             }
+            if (what == "router")
+            {
+                ipApp = string.IsNullOrEmpty(q["appid"]) ? null : q["appid"];
+                return Reply.Text(ipApp == null ? "the router answers by language" : "the router answers " + ipApp);
+            }
             if (what == "allow")
             {
                 maintenance = false;
@@ -41,6 +46,10 @@ namespace GameServer
             if (what == "serverlog")
             {
                 lock (serverLog) return Reply.Text(string.Join("", serverLog.Select(l => l + "\n")));
+            }
+            if (what == "feedback")
+            {
+                lock (device.feedback) return Reply.Text(string.Join("", device.feedback.Select(f => f["title"] + ": " + f["content"] + "\n")));
             }
             if (what == "fbapps")
             {

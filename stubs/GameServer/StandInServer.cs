@@ -110,11 +110,15 @@ namespace GameServer
             return new Reply { body = System.IO.File.ReadAllBytes(file), contentType = "application/octet-stream" };
         }
 
-        /// <summary>The region for a new player's language: code 0 with the region's app id, else 1.</summary>
+        /// <summary>The region app of the player's IP, when set (/stand-in/router); else by language.</summary>
+        public string ipApp;
+
+        /// <summary>The region for a new player's IP or language: code 0 with the region's app id, else 1.</summary>
         Reply DetermineGameServer(HttpListenerRequest request)
         {
             string language = request.QueryString["language"] ?? "";
-            object answer = languageApps.TryGetValue(language, out var appid)
+            string appid = ipApp;
+            object answer = appid != null || languageApps.TryGetValue(language, out appid)
                 ? new { code = 0, msg = "", data = new { appid } }
                 : (object)new { code = 1, msg = "unknown language", data = new { appid = "" } };
             return Reply.Text(JsonSerializer.Serialize(answer), "application/json");

@@ -26,10 +26,17 @@ namespace UnityEngine
         public static event LogCallback logMessageReceived;
         internal static string persistentDataPathValue = Path.Combine(Path.GetTempPath(), "unity-persistent");
 
+        /// <summary>The build's target: the Linux editor, or Android or iPhone for a build made for it.</summary>
+#if UNITY_ANDROID
+        public static RuntimePlatform platform { get { return RuntimePlatform.Android; } }
+#elif UNITY_IPHONE
+        public static RuntimePlatform platform { get { return RuntimePlatform.IPhonePlayer; } }
+#else
         public static RuntimePlatform platform { get { return RuntimePlatform.LinuxEditor; } }
-        public static bool isEditor { get { return true; } }
+#endif
+        public static bool isEditor { get { return platform == RuntimePlatform.LinuxEditor; } }
         public static bool isPlaying { get { return true; } }
-        public static bool isMobilePlatform { get { return false; } }
+        public static bool isMobilePlatform { get { return !isEditor; } }
         public static string persistentDataPath { get { return persistentDataPathValue; } }
         public static string temporaryCachePath { get { return Path.Combine(persistentDataPathValue, "cache"); } }
         public static string dataPath { get { return AppContext.BaseDirectory.TrimEnd('/'); } }

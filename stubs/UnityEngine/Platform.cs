@@ -57,6 +57,12 @@ namespace UnityEngine
         public void Call(string methodName, params object[] args)
         {
             Record(methodName, args);
+            // The phone asks the player, who answers as the grant setting says.
+            if (methodName == "RequestPermission")
+            {
+                var granter = GameObject.Find("AndroidPermissionGranter");
+                if (granter != null) granter.SendMessage(permissionsGranted ? "OnGranter" : "OnDenied", args[0]);
+            }
             // No store is here: the plugin side reports every purchase cancelled, as it does when
             // the player backs out of the store's sheet.
             if (methodName == "purchase")
