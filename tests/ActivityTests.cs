@@ -210,8 +210,7 @@ public class ActivityTests : EngineTest
         Assert.Equal(200f, swipe.posCaches[2].x);
         Assert.Equal(1, swipe.curPage);
         Assert.NotNull(pages.GetComponent<SlipEvent>());
-        var single = new GameObject("single").AddComponent<ActivitySwipe>();
-        single.slipObjs = new[] { new GameObject("only", typeof(RectTransform)) };
+        var single = GameObject.Find("CommonActivity").GetComponent<ActivitySwipe>();
         typeof(ActivitySwipe).GetMethod("InitDisplacement", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(single, new object[] { 0 });
         Assert.Null(single.GetComponent<SlipEvent>());
     }

@@ -123,12 +123,7 @@ public class AmfTests : EngineTest
         Assert.Null(log.flag.task);
 
         File.Copy(TestServer.Instance.UserLogFile(account.uid), TestServer.Instance.UserLogFile(41485802), true);
-        var reportObject = new GameObject("report");
-        reportObject.SetActive(false);
-        var report = reportObject.AddComponent<CrashLogReport>();
-        var text = new GameObject("text").AddComponent<Text>();
-        SetField(report, "crashContent", text);
-        reportObject.SetActive(true);
+        var text = Prefabs.Place("CrashLogReport").transform.Find("crashContent").GetComponent<Text>();
         Assert.True(Engine.RunUntil(() => text.text.Contains("NullReferenceException at Hall"), 5));
     }
 
