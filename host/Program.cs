@@ -72,8 +72,8 @@ static class Program
             Console.WriteLine(Prefabs.Place(view) == null ? "no view " + view : "added " + view);
             return;
         }
-        target = GameObject.Find(parts[0]);
-        object manager = target == null ? Manager(parts[0]) : null;
+        object manager = Manager(parts[0]);
+        target = manager == null ? GameObject.Find(parts[0]) : null;
         if (target == null && manager == null || parts.Length < 2) { Console.WriteLine("no object " + parts[0]); return; }
         string arguments = parts.Length > 2 ? parts[2] : null;
         var receivers = target != null ? target.GetComponents<MonoBehaviour>() : new[] { manager };
