@@ -164,7 +164,8 @@ namespace UnityEngine
     }
 
     /// <summary>Loads assets shipped beside the build (the StreamingAssets folder): a
-    /// ScriptableObject from &lt;path&gt;.json, filling fields by name as Unity's serializer does.</summary>
+    /// ScriptableObject from &lt;path&gt;.json, filling fields by name as Unity's serializer does, and
+    /// a prefab from its data (see Prefabs), else a blank placeholder.</summary>
     public static class Resources
     {
         public static string Root { get { return Application.streamingAssetsPath; } }
