@@ -74,11 +74,16 @@ public class IOSAcountsManager : MonoBehaviorSingleton<IOSAcountsManager>
     }
 
     /// <summary>
-    /// Plays the region of the bound app with the social account; LoginManager logs in again.
+    /// Plays the region of the bound app (or of the social app chosen in the version view) with
+    /// the social account, recorded as its last login; LoginManager logs in again.
     /// </summary>
     public void ChangeFBLoginServer(string bindAppId, string fbid)
     {
         Country country = MonoBehaviorSingleton<Configs>.Instance.GetCountryFromEvlaraAppId(bindAppId);
+        if (country == Country.Unknown)
+        {
+            country = MonoBehaviorSingleton<Configs>.Instance.GetCountryFromFBAppId(bindAppId);
+        }
         FBPlayer player = accountsData.fbPlayers.Find(fbid);
         if (player != null)
         {

@@ -29,17 +29,15 @@ public class ServerRouteManager : MonoBehaviorSingleton<ServerRouteManager>
     }
 
     /// <summary>
-    /// Asks the router for the country of the player's IP (kept once known), then goes on.
+    /// Asks the router for the country of the player's IP, then goes on.
     /// </summary>
     public void CheckIPCountry(Action then)
     {
         CheckPlayerCountry check = GetComponent<CheckPlayerCountry>() ?? gameObject.AddComponent<CheckPlayerCountry>();
         StartCoroutine(check.CheckNewPlayerCountry(found =>
         {
-            if (found != Country.Unknown)
-            {
-                ipCountry = found;
-            }
+            // Until the router names a country (then kept by CheckPlayerCountry), it is the app's own.
+            ipCountry = found != Country.Unknown ? found : originalCountry;
             then();
         }));
     }

@@ -132,13 +132,41 @@ public class LoginTests : EngineTest
                 Refused(popup);
                 Assert.Equal(Config.LoginType.kLoginTypeNull, Player.Instance.PlayerLoginType);
             }
-            Assert.Equal("The date of birth is not valid.", Popup("Banner") ?? "The date of birth is not valid.");
         }
         finally
         {
             server.maintenance = false;
             server.garbleLogin = false;
             server.minVersion = "1.0.0";
+            server.refusals.Remove(uuid);
+        }
+    }
+
+    [Fact]
+    public void TheAskedBirthdayIsJudgedThenLogsIn()
+    {
+        Start();
+        string uuid = SystemInfo.deviceUniqueIdentifier;
+        server.refusals[uuid] = "1";
+        try
+        {
+            string underAge = DateTime.Today.AddYears(-17).ToString("yyyy-MM-dd");
+            foreach (var (date, popup, text) in new[] { ("soon", "Banner", "The date of birth is not valid."),
+                (underAge, "BirthdayNotMatch", "Sorry, you are too young to play."), ("1990-05-04", "Banner", "Thank you, your age is confirmed.") })
+            {
+                LoginManager.Instance.TouristLogin();
+                Assert.True(Engine.RunUntil(() => Popup("BirthdayView") != null && !TaskManager.Instance.isExecuting, 10));
+                GameObject.Find("BirthdayView/Date").GetComponent<InputField>().text = date;
+                GameObject.Find("BirthdayView/Ok").GetComponent<Button>().onClick.Invoke();
+                Assert.True(Engine.RunUntil(() => Popup(popup) != null && !TaskManager.Instance.isExecuting, 10), popup);
+                Assert.Equal(text, Popup(popup));
+                UnityEngine.Object.DestroyImmediate(GameObject.Find(popup));
+            }
+            Assert.Equal("Hall", SceneLoaderManager.Instance.currentSceneName);
+            Assert.False(server.refusals.ContainsKey(uuid));
+        }
+        finally
+        {
             server.refusals.Remove(uuid);
         }
     }

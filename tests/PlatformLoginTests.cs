@@ -122,6 +122,48 @@ public class PlatformLoginTests : EngineTest
     }
 
     [Fact]
+    public void WorldAppsVersionChoiceFollowsTheIPAndTheSocialAccountsApps()
+    {
+        ServerRouteManager.Instance.originalCountry = Country.WORLD;
+        server.ipApp = "zz-9";
+        bool asked = false;
+        try
+        {
+            ServerRouteManager.Instance.CheckIPCountry(() => asked = true);
+            Assert.True(Engine.RunUntil(() => asked, 5));
+        }
+        finally
+        {
+            server.ipApp = null;
+        }
+        Assert.Equal(Country.WORLD, ServerRouteManager.Instance.ipCountry);
+        Assert.False(IOSAcountsManager.Instance.IsNeedPopupSelectVersionView());
+
+        string fbid = "fb" + Guid.NewGuid().ToString("N").Substring(0, 8);
+        var played = new FBAcountsCheckResult();
+        foreach (var app in new[] { "1001", "1002" })
+            played.data.apps.Add(new FBOtherAppAccountData { fb_app_id = app });
+        IOSAcountsManager.Instance.accountsData.fbPlayers.RecvFBAcountsCheckResult(fbid, played);
+        Player.Instance.FacebookId = fbid;
+        try
+        {
+            FB.session = fbid + ":tok1";
+            IOSSelectVersionLoginView.ShowIOSSelectVersionLogin();
+            Assert.Equal("Poker USA", GameObject.Find("IOSSelectVersionLoginView/Left").GetComponent<Text>().text);
+            Assert.Equal("Poker Deutschland", GameObject.Find("IOSSelectVersionLoginView/Right").GetComponent<Text>().text);
+            GameObject.Find("IOSSelectVersionLoginView/Right").GetComponent<Button>().onClick.Invoke();
+            Assert.True(InHall());
+            Assert.Equal("fb:" + fbid, server.ByUid(Player.Instance.UserId).uuid);
+            Assert.Equal(Country.GERMAN, ServerRouteManager.Instance.country);
+            Assert.False(IOSAcountsManager.Instance.IsPopupFBSelectVersioView(fbid));
+        }
+        finally
+        {
+            FB.session = null;
+        }
+    }
+
+    [Fact]
     public void AccountRecordsKeepTheRegionRulesAndSurviveARestart()
     {
         var players = new FBPlayers();

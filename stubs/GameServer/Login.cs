@@ -2,6 +2,7 @@
 // per device uuid, a token and the socket's address; the socket login answers with the player.
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
@@ -60,6 +61,15 @@ namespace GameServer
             if (maintenance) return Reply.Text("<root><returnNo>-2</returnNo><returnMsg>maintenance</returnMsg></root>", "text/xml");
             Account account = Login(uuid);
             string returnNo = refusals.TryGetValue(uuid, out var refusal) ? refusal : "0";
+            string birthday = request.QueryString["birthday"];
+            // While it asks for a birthday, a login that carries one is judged: not a date -6,
+            // under 18 -7, else it goes through and the asking stops.
+            if (returnNo == "1" && birthday != null)
+            {
+                returnNo = !DateTime.TryParse(birthday, CultureInfo.InvariantCulture, DateTimeStyles.None, out var born) ? "-6"
+                    : born.AddYears(18) > DateTime.Today ? "-7" : "0";
+                if (returnNo == "0") lock (refusals) refusals.Remove(uuid);
+            }
             string xml = "<root><returnNo>" + returnNo + "</returnNo><returnMsg></returnMsg><data>" +
                 "<uid>" + account.uid + "</uid><token>" + account.token + "</token>" +
                 "<game_server_ip>127.0.0.1</game_server_ip><game_server_port>" + SocketPort + "</game_server_port>" +
