@@ -124,8 +124,11 @@ public class CrashLog : MonoBehaviorSingleton<CrashLog>
 
     void OnLog(string condition, string stackTrace, LogType type)
     {
-        // Only shows exceptions in a popup while ErrorPopup is on; nothing is written to the crash
-        // file here.
+        // An exception is recorded in today's crash file, and shown in a popup while ErrorPopup is on.
+        if (type == LogType.Exception)
+        {
+            RecordCrash(condition + "\r\n" + stackTrace);
+        }
         if (type == LogType.Exception && DevelopmentManager.ErrorPopup)
         {
             LogTrack.ShowErrorMsg(condition + "\r\n" + stackTrace);

@@ -33,7 +33,8 @@ public class DailyTaskTests : EngineTest
     public void TablesComeFromTheServerThenFromTheSavedCopy()
     {
         LoginToHall();
-        Assert.Equal(3, tasks.dailyTaskConfig.Count);
+        Assert.Equal(4, tasks.dailyTaskConfig.Count);
+        Assert.Equal(Config.ViewType.BigSlot, tasks.GetDailyTaskConfigInfo(4).vtype);
         Assert.Equal("Play 10 hands\nat any table", tasks.GetDailyTaskConfigInfo(1).desc);
         Assert.Equal(Config.ViewType.Slot, tasks.GetDailyTaskConfigInfo(2).vtype);
         Assert.Equal(40, tasks.dailyTaskVipConfig[0].socre);
@@ -76,8 +77,8 @@ public class DailyTaskTests : EngineTest
         Singleton<ActivityManager>.Instance.ShowCommonActivitys();
         Assert.True(Engine.RunUntil(() => GameObject.Find("CommonActivity") != null, 5));
         var view = GameObject.Find("CommonActivity").GetComponentInChildren<DailyTaskView>();
-        Assert.True(Engine.RunUntil(() => Items(view).Length == 3 && Items(view)[0].dailyTaskBase != null, 5));
-        Assert.Equal(new[] { 2, 1, 3 }, Array.ConvertAll(Items(view), i => i.dailyTaskBase.taskId));
+        Assert.True(Engine.RunUntil(() => Items(view).Length == 4 && Items(view)[0].dailyTaskBase != null, 5));
+        Assert.Equal(new[] { 2, 1, 3, 4 }, Array.ConvertAll(Items(view), i => i.dailyTaskBase.taskId));
         Assert.True(tasks.isActive);
         Assert.False(tasks.haveClaim);
         Assert.Equal(Vector2.zero, view.dailyTaskItemScrollView.GetComponent<RectTransform>().sizeDelta);
@@ -85,28 +86,27 @@ public class DailyTaskTests : EngineTest
         Assert.False(view.dailyTaskBoxIntergral.GetComponentInChildren<Button>().interactable);
         Assert.Null(view.GetComponentInChildren<LoadEffect>());
 
+        // The panel redraws from the status the server sends after each change.
+        GameObject Accept(int item) => Items(view)[item].transform.Find("acceptButton").gameObject;
         server.FinishTask(account, 1);
-        Assert.True(Engine.RunUntil(() => tasks.haveClaim, 5));
-        tasks.RequireDailyTaskState();
-        Assert.True(Engine.RunUntil(() => Items(view)[0].dailyTaskBase.taskId == 1, 5));
-        Items(view)[0].transform.Find("acceptButton").GetComponent<Button>().onClick.Invoke();
+        Assert.True(Engine.RunUntil(() => tasks.haveClaim && Items(view)[0].dailyTaskBase.taskId == 1 && Accept(0).activeSelf, 5));
+        Accept(0).GetComponent<Button>().onClick.Invoke();
         Assert.True(Engine.RunUntil(() => GameObject.Find("PrizesView") != null, 5));
         Assert.Equal("2,000 chips", GameObject.Find("PrizesView").GetComponentInChildren<Text>().text);
-        UnityEngine.Object.Destroy(GameObject.Find("PrizesView"));
+        UnityEngine.Object.DestroyImmediate(GameObject.Find("PrizesView"));
 
         server.FinishTask(account, 2);
-        tasks.RequireDailyTaskState();
-        Assert.True(Engine.RunUntil(() => Items(view)[0].dailyTaskBase.taskId == 2 && Items(view)[2].dailyTaskBase.taskId == 1, 5));
-        Items(view)[0].transform.Find("acceptButton").GetComponent<Button>().onClick.Invoke();
+        Assert.True(Engine.RunUntil(() => Items(view)[0].dailyTaskBase.taskId == 2 && Items(view)[3].dailyTaskBase.taskId == 1 && !Accept(3).activeSelf, 5));
+        Accept(0).GetComponent<Button>().onClick.Invoke();
         Assert.True(Engine.RunUntil(() => GameObject.Find("PrizesView") != null, 5));
-        UnityEngine.Object.Destroy(GameObject.Find("PrizesView"));
-        tasks.RequireDailyTaskState();
-        Assert.True(Engine.RunUntil(() => view.dailyTaskBoxIntergral.GetComponentInChildren<Button>().interactable, 5));
+        UnityEngine.Object.DestroyImmediate(GameObject.Find("PrizesView"));
+        Assert.True(Engine.RunUntil(() => view.dailyTaskBoxIntergral.GetComponentInChildren<Button>().interactable && !Accept(3).activeSelf, 5));
         Assert.True(tasks.haveClaim);
 
         // Opened three times, the panel still claims once a tap.
         for (int i = 0; i < 2; i++) { view.gameObject.SetActive(false); view.gameObject.SetActive(true); }
         Engine.RunUntil(() => false, 0.5f);
+        ulong chips = account.chips;
         view.dailyTaskBoxIntergral.GetComponentInChildren<Button>().onClick.Invoke();
         Assert.True(Engine.RunUntil(() => GameObject.Find("OpenBoxFx") != null, 5));
         Engine.RunFrames(5);
@@ -116,8 +116,8 @@ public class DailyTaskTests : EngineTest
         GameObject.Find("Ok").GetComponent<Button>().onClick.Invoke();
         Engine.RunFrames(2);
         Assert.Null(GameObject.Find("OpenBoxFx"));
-        tasks.RequireDailyTaskState();
         Assert.True(Engine.RunUntil(() => tasks.dailyTaskInfo.chestId.Contains(102), 5));
+        Assert.Equal(chips + 20000, account.chips);
         Engine.RunFrames(2);
         Assert.False(tasks.haveClaim);
         Assert.False(view.dailyTaskBoxIntergral.GetComponentInChildren<Button>().interactable);

@@ -56,7 +56,7 @@ namespace GameServer
         }
 
         /// <summary>A task's reward once it is done (chips, the row's bonus), or the VIP chest once
-        /// the score reaches its row (the chest's first treasure); else error -1.</summary>
+        /// the score reaches its row (the chest's first treasure, chips paid); else error -1.</summary>
         ByteBuffer ClaimReward(Account a, byte actionType, int id)
         {
             sbyte error = -1;
@@ -85,9 +85,12 @@ namespace GameServer
                     a.chestsTaken.Add(id);
                     awardType = (int)treasure.Element("object_type");
                     tid = (uint)((int)treasure.Element("tid") * (int)treasure.Element("amount"));
+                    if (awardType == 1) a.chips += tid;
                     error = 0;
                 }
             }
+            // The player's new status follows each change, as the status request answers it.
+            if (error == 0) Push(a, DailyTaskStatus, TaskStatus(a));
             var body = new ByteBuffer();
             body.WriteByte((byte)error);
             body.WriteByte(actionType);
@@ -96,7 +99,7 @@ namespace GameServer
             return body;
         }
 
-        /// <summary>Finishes a task of a logged-in player and tells the client (16614).</summary>
+        /// <summary>Finishes a task of a logged-in player and tells the client (16614, then the status).</summary>
         public void FinishTask(Account a, int taskId)
         {
             var task = Tasks(a).First(t => t.taskId == taskId);
@@ -104,6 +107,7 @@ namespace GameServer
             var body = new ByteBuffer();
             body.WriteInt(taskId);
             Push(a, DailyTaskFinish, body);
+            Push(a, DailyTaskStatus, TaskStatus(a));
         }
     }
 }

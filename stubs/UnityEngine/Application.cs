@@ -57,6 +57,9 @@ namespace UnityEngine
         public static bool quitRequested;
         public static void Quit() { quitRequested = true; }
 
+        /// <summary>The handlers go with the objects at an engine reset, as at a new run.</summary>
+        internal static void ClearLogHandlers() { logMessageReceived = null; }
+
         internal static void Raise(string message, string stack, LogType type)
         {
             logMessageReceived?.Invoke(message, stack, type);

@@ -47,6 +47,7 @@ namespace UnityEngine
             pendingDestroy.Clear();
             AndroidJavaObject.calls.Clear();
             AndroidJavaObject.permissionsGranted = true;
+            Application.ClearLogHandlers();
         }
 
         internal static float RealTime { get { return (float)clock.Elapsed.TotalSeconds; } }
