@@ -17,7 +17,6 @@ public class Player : Singleton<Player>
     public string FacebookId;
     public string FacebookToken;
     public string NickName;
-    public ulong GameChips;
     public ulong GameCoins;
     public uint GameExp;
     public byte VipFlag;
@@ -25,6 +24,23 @@ public class Player : Singleton<Player>
     public bool isSitdown;
     public PlayerInfo playerInfo;
     public UserEx UserEx = new UserEx();
+    private ulong gameChips;
+
+    /// <summary>
+    /// The player's chips; a change is told to PlayerInfoSynedDlegate.
+    /// </summary>
+    public ulong GameChips
+    {
+        get { return gameChips; }
+        set
+        {
+            gameChips = value;
+            if (PlayerInfoSynedDlegate != null)
+            {
+                PlayerInfoSynedDlegate(Config.SynPlayerInfoType.kSynPlayerInfoTypeChip);
+            }
+        }
+    }
 
     public Config.LoginType PlayerLoginType
     {

@@ -236,25 +236,34 @@ public class SlotBase : MonoBehaviour
     }
 
     /// <summary>
-    /// The server's symbols as cells: for each reel and row, the cell that shows the symbol.
+    /// The server's symbols as cells: for each reel and row, a cell of its own that shows the
+    /// symbol, else a free cell made to show it (a symbol no cell shows, or one twice on a reel).
     /// </summary>
     protected byte[,] GetNewList()
     {
         byte[,] cells = new byte[rewardResult.GetLength(0), rewardResult.GetLength(1)];
         for (int i = 0; i < cells.GetLength(0); i++)
         {
+            GameObject[] reel = slots[i].slotObjs;
+            bool[] taken = new bool[reel.Length];
             for (int r = 0; r < cells.GetLength(1); r++)
             {
                 Sprite symbol = cellSprites[rewardResult[i, r] % cellSprites.Length];
-                GameObject[] reel = slots[i].slotObjs;
-                for (int j = 0; j < reel.Length; j++)
+                int cell = -1;
+                for (int j = 0; j < reel.Length && cell < 0; j++)
                 {
-                    if (reel[j].GetComponent<Image>().sprite == symbol)
+                    if (!taken[j] && reel[j].GetComponent<Image>().sprite == symbol)
                     {
-                        cells[i, r] = (byte)j;
-                        break;
+                        cell = j;
                     }
                 }
+                if (cell < 0)
+                {
+                    cell = Array.IndexOf(taken, false);
+                    reel[cell].GetComponent<Image>().sprite = symbol;
+                }
+                taken[cell] = true;
+                cells[i, r] = (byte)cell;
             }
         }
         return cells;

@@ -84,13 +84,16 @@ public class AmfTests : EngineTest
         AMFManager.Instance.GetNewReplayCount();
         Assert.True(Answered(7));
         Assert.Equal(0.0, replies[6]);
+        AMFManager.Instance.GetFeedbackDetail("2");
+        Assert.True(Answered(8));
+        Assert.Equal("still frozen", ((IList)((IDictionary)replies[7])["replies"])[0]);
         AMFManager.Instance.ReplyFeedback("9", "nothing there");
         Assert.True(Engine.RunUntil(() => failed.Count == 1, 5));
         Assert.Equal("TexasFeedback.replyFeedback:-3", failed[0]);
 
         Singleton<Player>.Instance.Token = null;
         AMFManager.Instance.SendFeedback("login error", "uuid check failed");
-        Assert.True(Answered(9));
+        Assert.True(Answered(10));
         Assert.Equal("uuid check failed", TestServer.Instance.device.feedback.FindLast(f => true)["content"]);
     }
 
@@ -99,10 +102,12 @@ public class AmfTests : EngineTest
     {
         CrashLog log = CrashLog.Instance;
         Engine.RunFrames(1);
-        log.RecordCrash("NullReferenceException at Hall");
+        try { throw new NullReferenceException("at Hall"); }
+        catch (NullReferenceException e) { Debug.LogException(e); }
         log.RecordCrash("second");
         DateTime now = DateTime.Now;
         string today = Path.Combine(log.rootPath, now.Year + "_" + now.Month + "_" + now.Day + ".txt");
+        Assert.Contains("NullReferenceException: at Hall\r\n   at AmfTests.CrashLogUploadThenReport()", File.ReadAllText(today));
         Assert.Contains("second", File.ReadAllText(today));
         string yesterday = Path.Combine(log.rootPath, "2020_1_2.txt");
         File.WriteAllText(yesterday, "old crash");
@@ -118,13 +123,13 @@ public class AmfTests : EngineTest
         log.UploadLogFiles();
         Assert.True(Engine.RunUntil(() => done.Count == 2, 5));
         Assert.True(File.Exists(today));
-        Assert.Contains("NullReferenceException at Hall", Ionic.Zlib.ZlibStream.UncompressString(File.ReadAllBytes(TestServer.Instance.UserLogFile(account.uid))));
+        Assert.Contains("NullReferenceException: at Hall", Ionic.Zlib.ZlibStream.UncompressString(File.ReadAllBytes(TestServer.Instance.UserLogFile(account.uid))));
         log.ResetUploadLogFlag();
         Assert.Null(log.flag.task);
 
         File.Copy(TestServer.Instance.UserLogFile(account.uid), TestServer.Instance.UserLogFile(41485802), true);
         var text = Prefabs.Place("CrashLogReport").transform.Find("crashContent").GetComponent<Text>();
-        Assert.True(Engine.RunUntil(() => text.text.Contains("NullReferenceException at Hall"), 5));
+        Assert.True(Engine.RunUntil(() => text.text.Contains("NullReferenceException: at Hall"), 5));
     }
 
     [Fact]

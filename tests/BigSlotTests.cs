@@ -52,6 +52,16 @@ public class BigSlotTests : EngineTest
         Assert.False(machine.delayData.isDelay);
         Engine.RunFrames(300);
         Assert.Equal(2, stopped);
+
+        // A stopped reel shows the result on its rows, the scatter and a symbol twice too.
+        var sprites = (Sprite[])typeof(BigSlotMachineControl).GetField("sprites", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(machine);
+        symbols = new byte[5, 3] { { 11, 11, 2 }, { 3, 11, 4 }, { 5, 6, 11 }, { 7, 8, 9 }, { 0, 1, 2 } };
+        machine.OnPlay(new BigSlotResultInfo { symbols = symbols });
+        for (int f = 0; f < 600 && stopped == 2; f++) Engine.RunFrames(1);
+        for (int i = 0; i < 5; i++)
+            for (int r = 0; r < 3; r++)
+                Assert.Same(sprites[symbols[i, r]], Array.Find(machine.slots[i].slotObjs,
+                    c => c.GetComponent<RectTransform>().anchoredPosition3D == machine.coordinates[r]).GetComponent<Image>().sprite);
     }
 
     [Fact]
@@ -118,7 +128,6 @@ public class BigSlotTests : EngineTest
         money.ShowPlayerMoney(1000);
         Assert.Equal("1,000", text.text);
         Player.Instance.GameChips = 5000;
-        Player.Instance.PlayerInfoSynedDlegate(Config.SynPlayerInfoType.kSynPlayerInfoTypeChip);
         Engine.RunFrames(30);
         Assert.InRange(ulong.Parse(text.text.Replace(",", "")), 2000ul, 4000ul);
         Engine.RunFrames(40);

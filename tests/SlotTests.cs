@@ -60,7 +60,7 @@ public class SlotTests : EngineTest
         Assert.Equal(account.chips, Player.Instance.GameChips);
         Assert.Equal("5,000", view.rewardText.text);
         Assert.True(view.getAwardView.activeSelf);
-        Assert.True(Engine.RunFramesUntil(() => view.PotValueText.text == NumberFormatter.ValueToStringAddCommaMoney(server.pots[7][0]), 100));
+        Assert.True(Engine.RunUntil(() => view.PotValueText.text == NumberFormatter.ValueToStringAddCommaMoney(server.pots[7][0]), 5));
     }
 
     [Fact]

@@ -84,7 +84,7 @@ public class WhackAMoleTests : EngineTest
         Assert.True(Engine.RunUntil(() => won == 80, 5));
         Assert.Equal(80u, wm.TotalPoints);
         Assert.Equal(3u, wm.Ticket);
-        Assert.NotNull(GameObject.Find("WhackAMoleGameEndView"));
+        Assert.Equal("80", TextOf("WhackAMoleGameEndView"));
         Assert.Null(wm.GetGameInfo());
 
         int errors = 0;
@@ -133,8 +133,21 @@ public class WhackAMoleTests : EngineTest
         Assert.True(Engine.RunUntil(() => GameObject.Find("PrizesView") != null, 5));
         Assert.Equal("You ranked 3 and won 7,000 chips.", TextOf("PrizesView"));
         wm.isOpen = true;
-        server.PushStatusChange(account, (uint)ActivityType.kActivityTypeWhackAHole2018);
-        Assert.True(Engine.RunUntil(() => !wm.isOpen, 5));
+        try
+        {
+            server.PushStatusChange(account, (uint)ActivityType.kActivityTypeWhackAHole2018);
+            Assert.True(Engine.RunUntil(() => !wm.isOpen, 5));
+            Close("NormalTipMessage");
+            wm.BuyTick(1);
+            Assert.True(Engine.RunUntil(() => TextOf("NormalTipMessage") == "The event has ended.", 5));
+            Close("NormalTipMessage");
+            wm.RequestAward(1);
+            Assert.True(Engine.RunUntil(() => TextOf("NormalTipMessage") == "The event has ended.", 5));
+        }
+        finally
+        {
+            server.whackAMoleOn = true;
+        }
     }
 
     [Fact]

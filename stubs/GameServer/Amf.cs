@@ -31,6 +31,7 @@ namespace GameServer
                 return new Dictionary<string, object> { { "id", item["id"] } };
             };
             amfMethods["TexasFeedback.feedbackList"] = (a, args) => new ArrayList(a.feedback);
+            amfMethods["TexasFeedback.feedbackDetail"] = (a, args) => a.feedback.FirstOrDefault(f => Convert.ToString(f["id"]) == Convert.ToString(args[1]));
             amfMethods["TexasFeedback.replyFeedback"] = (a, args) =>
             {
                 var item = a.feedback.FirstOrDefault(f => Convert.ToString(f["id"]) == Convert.ToString(args[1]));
@@ -74,7 +75,7 @@ namespace GameServer
                 else
                 {
                     object data = method(account, args);
-                    result = data == null && name.StartsWith("TexasFeedback.reply") ? Result(-3, "no such feedback", null) : Result(0, "", data);
+                    result = data == null && (name.StartsWith("TexasFeedback.reply") || name == "TexasFeedback.feedbackDetail") ? Result(-3, "no such feedback", null) : Result(0, "", data);
                 }
                 replies.Response.Add(new Response { Target = body.Target, CallBack = "/onResult", Data = result });
             }

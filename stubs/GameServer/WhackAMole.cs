@@ -9,6 +9,7 @@ namespace GameServer
     public partial class StandInServer
     {
         public const ushort WmConfig = 16700, WmPoint = 16701, WmAward = 16702, WmBuy = 16703, WmTicketUpdate = 16704, WmRank = 16705, StatusChange = 16706;
+        /// <summary>The event is on: its config, hammers, rounds and awards are answered.</summary>
         public bool whackAMoleOn = true;
         public long whackAMoleStart = 1700000000;
         /// <summary>The game string: its first "|" segment is the fifteen numbers of a round.</summary>
@@ -41,7 +42,7 @@ namespace GameServer
             socketCommands[WmBuy] = (a, body) =>
             {
                 uint count = body.ReadUint();
-                sbyte error = a.chips < count * ticketPrice ? (sbyte)-2 : (sbyte)0;
+                sbyte error = !whackAMoleOn ? (sbyte)-3 : a.chips < count * ticketPrice ? (sbyte)-2 : (sbyte)0;
                 if (error == 0) { a.chips -= count * ticketPrice; a.wmTickets += count; }
                 var reply = new ByteBuffer();
                 reply.WriteByte((byte)error);
@@ -52,7 +53,7 @@ namespace GameServer
             socketCommands[WmPoint] = (a, body) =>
             {
                 uint tickets = body.ReadUint(), points = body.ReadUint();
-                sbyte error = a.wmTickets < tickets ? (sbyte)-2 : (sbyte)0;
+                sbyte error = !whackAMoleOn ? (sbyte)-3 : a.wmTickets < tickets ? (sbyte)-2 : (sbyte)0;
                 if (error == 0) { a.wmTickets -= tickets; a.wmPoints += points * tickets; }
                 var reply = new ByteBuffer();
                 reply.WriteByte((byte)error);
@@ -66,7 +67,7 @@ namespace GameServer
             {
                 short id = body.ReadShort();
                 var award = awards.FirstOrDefault(x => x.id == id);
-                sbyte error = award.id == 0 ? (sbyte)-1 : a.wmPoints < award.cost ? (sbyte)-2 : (sbyte)0;
+                sbyte error = !whackAMoleOn ? (sbyte)-4 : award.id == 0 ? (sbyte)-1 : a.wmPoints < award.cost ? (sbyte)-2 : (sbyte)0;
                 if (error == 0)
                 {
                     a.wmPoints -= award.cost;
@@ -104,9 +105,11 @@ namespace GameServer
             Push(a, WmTicketUpdate, body);
         }
 
-        /// <summary>Ends an event for a logged-in player (its status change).</summary>
+        /// <summary>Ends an event for a logged-in player (its status change); whack-a-mole (27) then
+        /// sells no hammers and counts no points or awards.</summary>
         public void PushStatusChange(Account a, uint activityId)
         {
+            if (activityId == 27) whackAMoleOn = false;
             var body = new ByteBuffer();
             body.WriteUint(activityId);
             Push(a, StatusChange, body);

@@ -37,7 +37,7 @@ namespace UnityEngine
             if (prefab == null)
             {
                 var type = ScriptType(name);
-                if (type == null || !typeof(MonoBehaviour).IsAssignableFrom(type)) return null;
+                if (type == null || type.IsAbstract || !typeof(MonoBehaviour).IsAssignableFrom(type)) return null;
                 prefab = Build(name, type, new JsonObject());
             }
             var view = (GameObject)Object.Instantiate(prefab);
