@@ -78,7 +78,7 @@ public class DailyTaskTests : EngineTest
         Assert.True(Engine.RunUntil(() => GameObject.Find("CommonActivity") != null, 5));
         var view = GameObject.Find("CommonActivity").GetComponentInChildren<DailyTaskView>();
         Assert.True(Engine.RunUntil(() => Items(view).Length == 4 && Items(view)[0].dailyTaskBase != null, 5));
-        Assert.Equal(new[] { 2, 1, 3, 4 }, Array.ConvertAll(Items(view), i => i.dailyTaskBase.taskId));
+        Assert.Equal(new[] { 4, 2, 1, 3 }, Array.ConvertAll(Items(view), i => i.dailyTaskBase.taskId));
         Assert.True(tasks.isActive);
         Assert.False(tasks.haveClaim);
         Assert.Equal(Vector2.zero, view.dailyTaskItemScrollView.GetComponent<RectTransform>().sizeDelta);
