@@ -14,12 +14,13 @@ public class ServerRouteManager : MonoBehaviorSingleton<ServerRouteManager>
 
     void Awake()
     {
-        // The country the build is made for (its AppCountry setting); play starts in it.
+        // The country the build is made for (its AppCountry setting); play starts in it, and it is
+        // the IP's until the router names one.
         foreach (AssemblyMetadataAttribute setting in typeof(ServerRouteManager).Assembly.GetCustomAttributes(typeof(AssemblyMetadataAttribute), false))
         {
             if (setting.Key == "AppCountry")
             {
-                originalCountry = country = (Country)Enum.Parse(typeof(Country), setting.Value);
+                originalCountry = country = ipCountry = (Country)Enum.Parse(typeof(Country), setting.Value);
             }
         }
     }
