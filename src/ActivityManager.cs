@@ -160,9 +160,9 @@ public class ActivityManager : Singleton<ActivityManager> {
                 {
                     if (commonActivitys != null)
                     {
-                        for (int i = 0; i < commonActivitys.Count; i++)
+                        for (int i = commonActivitys.Count - 1; i >= 0; i--)
                         {
-                            if (commonActivitys[i].id == (int)ActivityType.kActivityTypeChristmasActivity)
+                            if (commonActivitys[i].id == (int)ActivityType.kActivityTypeHalloweenParty)
                             {
                                 commonActivitys.RemoveAt(i);
                             }
@@ -255,6 +255,7 @@ public class ActivityManager : Singleton<ActivityManager> {
     {
         commonActivitys.Clear();
         specialActivitys.Clear();
+        allVisibleActivitys.Clear();
         // The daily task is added locally before the server events, so it always comes first in
         // the common list while its manager is active.
         AddDailyTask();
@@ -286,11 +287,11 @@ public class ActivityManager : Singleton<ActivityManager> {
                 //签到
                 if ((int)ActivityType.kActivityTypeCheckIn == activityId)
                 {
-                    // A true return here stops the whole loop, so the events after check-in are
-                    // not parsed and are not added to the lists.
+                    // A true return here skips the check-in entry itself; the events after it are
+                    // still parsed and listed.
                     if (Singleton<CheckInManager>.Instance.ParseActivity(activitiesDict))
                     {
-                        break;
+                        continue;
                     }
                 }else if ((int)ActivityType.kActivityTypeChristmasActivity == activityId)
                 {
@@ -383,7 +384,6 @@ public class ActivityManager : Singleton<ActivityManager> {
                 }
                 if (activityId != (int)ActivityType.kActivityChallengeFourKing)
                 {
-                    // allVisibleActivitys is never cleared here, so it grows with every refresh.
                     allVisibleActivitys.Add(activityBase);
                 }
             }
@@ -875,7 +875,7 @@ public class ActivityManager : Singleton<ActivityManager> {
         else if (MonoBehaviorSingleton<ServerRouteManager>.Instance.country == Country.UKRAINE
             || MonoBehaviorSingleton<ServerRouteManager>.Instance.country == Country.RUSSIAN)
         {
-            if (activityType == ActivityType.kActivityTypePokerPoints)
+            if (activityType == ActivityType.kActivityTypePokerPoints || activityType == ActivityType.kActivityTypeHandReaward)
             {
                 return false;
             }

@@ -91,12 +91,12 @@ public class AndroidPHPLogin : IPHPLogin
     public void PhpCheckUUID(string checkUUID)
     {
         string url = ServerAddressManager.GetAndroidUUIDCheckUrl() + "?uuid=" + checkUUID;
-        // A failed request does nothing here, so the login chain stops with no retry and no
-        // dialog.
+        // A failed request ends the login as a network error does.
         HttpRequests.StartHttpRequestCheckUUID(url, null, (www, tag) =>
         {
             if (!string.IsNullOrEmpty(www.error))
             {
+                PHPLoginFail(PHPLoginFailType.NetworkError);
             }
             else if (www.text != null)
             {
@@ -131,12 +131,17 @@ public class AndroidPHPLogin : IPHPLogin
                     //检测后未找到uuid，继续进行登录
                     Login();
                 }
-                else if (checkResult.returnNo == PHPCheckUUIDResult.Parameter_Error)
+                else
                 {
-                    // Any other returnNo, or an unparsable reply, ends the chain without a
-                    // callback.
+                    // PHPCheckUUIDResult.Parameter_Error, or any other returnNo, shows the error
+                    // box with its code.
                     LoginErrorDialog(checkResult.returnNo);
                 }
+            }
+            else
+            {
+                // An unparsable reply is a network error, as in the login itself.
+                PHPLoginFail(PHPLoginFailType.NetworkError);
             }
         }
     }
@@ -148,6 +153,7 @@ public class AndroidPHPLogin : IPHPLogin
         {
             if (!string.IsNullOrEmpty(www.error))
             {
+                PHPLoginFail(PHPLoginFailType.NetworkError);
             }
             else if (www.text != null)
             {
@@ -187,6 +193,10 @@ public class AndroidPHPLogin : IPHPLogin
                     Singleton<Player>.Instance.Token = changeResult.token;
                     LoginErrorDialog(changeResult.returnNo);
                 }
+            }
+            else
+            {
+                PHPLoginFail(PHPLoginFailType.NetworkError);
             }
         }
     }

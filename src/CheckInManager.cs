@@ -2,7 +2,7 @@ using System;
 using System.Collections;
 
 /// <summary>
-/// The check-in event: keeps its entry; an entry the server marks "stop" ends the event list.
+/// The check-in event: keeps its entry; an entry the server marks "stop" is left out of the lists.
 /// </summary>
 public class CheckInManager : Singleton<CheckInManager>
 {

@@ -134,6 +134,7 @@ public class Configs : MonoBehaviorSingleton<Configs>
             
             currentData = datas[ServerRouteManager.Instance.country.ToString()];
         }
+        www.Dispose();
 
         if(!isReload)
             isFinished = true;
@@ -572,9 +573,9 @@ public class CheckPlayerCountry : MonoBehaviour
         if(string.IsNullOrEmpty(www.error))
         {
             DetermineGameServerResult result = JsonMapper.ToObject<DetermineGameServerResult>(www.text);
-            country = result.GetCountry();
-            // The parsed country is saved even when code is not 0, but in that case the callback
-            // is given Unknown.
+            // A reply with a code other than 0 names no country: Unknown is saved, which counts as
+            // not saved, and the callback is given Unknown.
+            country = result.code == 0 ? result.GetCountry() : Country.Unknown;
             PlayerPrefs.SetInt(key, (int)country);
             PlayerPrefs.Save();
             if(callback != null)

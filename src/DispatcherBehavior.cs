@@ -51,7 +51,7 @@ public class DispatcherBehavior : MonoBehaviorSingleton<DispatcherBehavior>
             {
                 // An instance handler is skipped when its owner object is null. Either way the due
                 // entry is removed, so a skipped action is not retried.
-                if ((delegateAction.actionObject != null &&null!= delegateAction.handler) || delegateAction.handler.Method.IsStatic)
+                if (null != delegateAction.handler && (delegateAction.actionObject != null || delegateAction.handler.Method.IsStatic))
                 {
                     delegateAction.handler(); 
                 }
@@ -83,7 +83,7 @@ public class DispatcherBehavior : MonoBehaviorSingleton<DispatcherBehavior>
                 continue;
             }
             // Runs static handlers, and instance handlers whose delegate target still exists.
-            if (delegateAction.handler.Target != null || delegateAction.handler.Method.IsStatic)
+            if (delegateAction.handler != null && (delegateAction.handler.Target != null || delegateAction.handler.Method.IsStatic))
             {
                 delegateAction.handler();
             }

@@ -55,7 +55,7 @@ public class FileManager : MonoBehaviorSingleton<FileManager>
     {
         if (string.IsNullOrEmpty(path))
         {
-            yield return 0;
+            yield break;
         }
         WWW www = new WWW(path);
         yield return www;
@@ -71,7 +71,7 @@ public class FileManager : MonoBehaviorSingleton<FileManager>
     {
         if (string.IsNullOrEmpty(path))
         {
-            yield return 0;
+            yield break;
         }
          
         string content = null;

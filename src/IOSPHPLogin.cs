@@ -28,7 +28,7 @@ public class IOSPHPLogin : IPHPLogin
     public override void InitUrlPath()
     {
         MonoBehaviorSingleton<AccountBindingManager>.Instance.uuid = uuidStr;
-        urlPath = ServerAddressManager.LoginUrl() + "?uuid=" + uuidStr +"&appversion=" + ApplicationManager.AppVersion() + "&apnstoken=" + Notifications_IOS.GetDevToken () + "&apnstype="+Singleton<IOSUtility>.Instance.Model()+ "&nickname="+Singleton<IOSUtility>.Instance.Nickname();
+        urlPath = ServerAddressManager.LoginUrl() + "?uuid=" + uuidStr +"&appversion=" + ApplicationManager.AppVersion() + "&apnstoken=" + Notifications_IOS.GetDevToken () + "&apnstype="+WWW.EscapeURL(Singleton<IOSUtility>.Instance.Model())+ "&nickname="+Singleton<IOSUtility>.Instance.Nickname();
     }
     
     public override void HttpFBLogin()
@@ -45,7 +45,7 @@ public class IOSPHPLogin : IPHPLogin
     public override void InitFBUrlPath()
     {	
         urlPath = ServerAddressManager.LoginUrl() + "?fbid=" + Singleton<Player>.Instance.FacebookId + "&fbtoken="+ Singleton<Player>.Instance.FacebookToken + 
-            "&apnstoken=" + Notifications_IOS.GetDevToken () + "&apnstype=" + Singleton<IOSUtility>.Instance.Model() + "&appversion=" + ApplicationManager.AppVersion();
+            "&apnstoken=" + Notifications_IOS.GetDevToken () + "&apnstype=" + WWW.EscapeURL(Singleton<IOSUtility>.Instance.Model()) + "&appversion=" + ApplicationManager.AppVersion();
         // fb_global is added only for the WORLD country and only on a real iPhone build.
         if(MonoBehaviorSingleton<ServerRouteManager>.Instance.originalCountry == Country.WORLD){
             if(Application.platform == RuntimePlatform.IPhonePlayer){

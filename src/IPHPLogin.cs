@@ -37,8 +37,8 @@ public abstract class IPHPLogin : MonoBehaviour
     {
         MonoBehaviorSingleton<IOSAcountsManager>.Instance.isNeedPopupSelectVersionView_FB = false;
         MonoBehaviorSingleton<IOSAcountsManager>.Instance.isNeedPopupSelectVersionView_TU = false;
-        // StartRequest appends to urlPath, so every retry must rebuild the url first or these
-        // parameters repeat; ReconnectOneTime calls StartRequest directly.
+        // StartRequest appends to urlPath, so ReconnectOneTime cuts these parameters off before a
+        // retry.
         urlPath += "&system_version=" + UnityEngine.WWW.EscapeURL(Singleton<DeviceInfomation>.Instance.SystemVersion);
         if (MonoBehaviorSingleton<ServerRouteManager>.Instance.originalCountry == Country.WORLD)
         {
@@ -46,7 +46,7 @@ public abstract class IPHPLogin : MonoBehaviour
         }
 
         // On iPhone the request goes through native code and the reply comes back as JSON holding
-        // headers and body; there is no timeout or error check on this path.
+        // headers and body; an empty body is retried as a failed request is.
         if (Application.platform == RuntimePlatform.IPhonePlayer)
         {
             Singleton<IOSUtility>.Instance.loginResponesHandler = (obj)=>{
@@ -56,6 +56,9 @@ public abstract class IPHPLogin : MonoBehaviour
                 }
                 if(!string.IsNullOrEmpty(result.responseData)){
                     ParserResult(result.responseData);
+                }
+                else{
+                    Reconnect();
                 }
             };
             Log.PrintLog("php login url:" + urlPath.Split('?')[0], LogChannel.HttpLogin);
@@ -103,6 +106,7 @@ public abstract class IPHPLogin : MonoBehaviour
         // If a reply was already handled, a late duplicate is dropped.
         if (isRespond)
         {
+            www.Dispose();
             yield break;
         }
 
@@ -152,7 +156,7 @@ public abstract class IPHPLogin : MonoBehaviour
         }
     }
 
-    private void PHPLoginFail(PHPLoginFailType type)
+    protected void PHPLoginFail(PHPLoginFailType type)
     {
         if (PHPLoginFailedHandler != null)
         {
@@ -275,6 +279,7 @@ public abstract class IPHPLogin : MonoBehaviour
     {
         if (needReconnect)
         {
+            urlPath = urlPath.Split(new[] { "&system_version=" }, StringSplitOptions.None)[0];
             StartRequest();
         }
     }

@@ -45,6 +45,7 @@ public class PHPLoginController : MonoBehaviour {
         if (phpLogin == null)
         {
             Log.PrintLogWarring("php create error!");
+            isLoginning = false;
             return;
         }
 
@@ -143,7 +144,8 @@ public class PHPLoginController : MonoBehaviour {
     {
         if (this.phpLogin != null)
         {
-            Destroy(this.phpLogin);
+            // At once, so a login started in the same frame can make its own.
+            DestroyImmediate(this.phpLogin);
         }
         isLoginning = false;
         Singleton<Player>.Instance.tokenTime = 0L;

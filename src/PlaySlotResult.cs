@@ -1,5 +1,5 @@
 /// <summary>
-/// index counts the scatter symbols; isDelay slows the last reels down.
+/// isDelay slows the last reels down, from the reel index names on.
 /// </summary>
 public class PlaySlotResult
 {

@@ -151,9 +151,16 @@ public class SlotView : SlotBase
             if (current_autoTimes > 0)
             {
                 current_autoTimes--;
+                StartCoroutine(AutoPlaySlot());
             }
-
-            StartCoroutine(AutoPlaySlot());
+            else
+            {
+                // The run was cancelled during the pause before this pull: no spin, the lever
+                // is free again.
+                state = SlotMachineState.SlotDefault;
+                tm.isRokerEnable = true;
+                tm.isAutoTen = false;
+            }
         }
         else
         {

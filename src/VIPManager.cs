@@ -74,6 +74,7 @@ public class VIPManager : MonoBehaviorSingleton<VIPManager>
             }
             Parse(config_txt);
         }
+        www.Dispose();
     }
 
     /// <summary>

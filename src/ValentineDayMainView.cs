@@ -242,7 +242,11 @@ public class ValentineDayMainView : MonoBehaviour
 
 	void FinishLoadEffect(GameObject obj)
 	{
-		fxProcess = obj;
+		// A load that another refresh started before this one finished is not kept twice.
+		if (fxProcess)
+			Destroy(obj);
+		else
+			fxProcess = obj;
 	}
 
 	void ShowEffect(bool isShow)

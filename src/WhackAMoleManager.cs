@@ -1,6 +1,7 @@
 using System.Collections;
 using static Config;
 using System;
+using System.Globalization;
 using UnityEngine;
 using ShareData;
 using Model;
@@ -182,12 +183,12 @@ public class WhackAMoleManager : Singleton<WhackAMoleManager> {
     private void ParseGameConfig(string[] arr)
     {
         whackAMoleGameConfig = new WhackAMoleGameConfig();
-        whackAMoleGameConfig.speedInit = Convert.ToSingle(arr[0]);
-        whackAMoleGameConfig.speedRate = Convert.ToSingle(arr[1]);
-        whackAMoleGameConfig.speedLimit = Convert.ToSingle(arr[2]);
-        whackAMoleGameConfig.createInit = Convert.ToSingle(arr[3]);
-        whackAMoleGameConfig.createRate = Convert.ToSingle(arr[4]);
-        whackAMoleGameConfig.createLimit = Convert.ToSingle(arr[5]);
+        whackAMoleGameConfig.speedInit = Convert.ToSingle(arr[0], CultureInfo.InvariantCulture);
+        whackAMoleGameConfig.speedRate = Convert.ToSingle(arr[1], CultureInfo.InvariantCulture);
+        whackAMoleGameConfig.speedLimit = Convert.ToSingle(arr[2], CultureInfo.InvariantCulture);
+        whackAMoleGameConfig.createInit = Convert.ToSingle(arr[3], CultureInfo.InvariantCulture);
+        whackAMoleGameConfig.createRate = Convert.ToSingle(arr[4], CultureInfo.InvariantCulture);
+        whackAMoleGameConfig.createLimit = Convert.ToSingle(arr[5], CultureInfo.InvariantCulture);
         whackAMoleGameConfig.gameTime = Convert.ToInt32(arr[6]);
 
         whackAMoleGameConfig.addPointMoleRate = Convert.ToInt32(arr[7]);

@@ -75,7 +75,7 @@ public class ActivityTests : EngineTest
         Player.Instance.UserEx.isPay = 1;
         ServerRouteManager.Instance.country = Country.UKRAINE;
         activities.ParseActivityData(List(Event(ActivityType.kActivityTypePokerPoints), Event(ActivityType.kActivityTypeHandReaward)));
-        Assert.Equal(new[] { 5 }, Ids(activities.commonActivitys));
+        Assert.Empty(activities.commonActivitys);
         ServerRouteManager.Instance.country = Country.BRAZIL;
         activities.ParseActivityData(List(Event(ActivityType.kActivityTypePokerPoints), Event(ActivityType.kActivityTypeHandReaward)));
         Assert.Equal(new[] { 13 }, Ids(activities.commonActivitys));
@@ -89,10 +89,11 @@ public class ActivityTests : EngineTest
 
         activities.ParseActivityData(List(Event(ActivityType.kActivityTypeHandReaward), Event(ActivityType.kActivityTypeCheckIn, "stop", 1.0),
             Event(ActivityType.kActivityTypePokerPoints)));
-        Assert.Equal(new[] { 5 }, Ids(activities.commonActivitys));
+        Assert.Equal(new[] { 5, 13 }, Ids(activities.commonActivitys));
         Assert.Equal(6, refreshes);
         activities.ParseActivityData(List(Event(ActivityType.kActivityChallengeFourKing), Event(ActivityType.kActivityTypeCheckIn)));
         Assert.Equal(new[] { 12 }, Ids(activities.commonActivitys));
+        Assert.Equal(new[] { 12 }, Ids(activities.allVisibleActivitys));
         Assert.True(Singleton<ChallengeManager>.Instance.isChallengeOpen);
         Assert.Equal(6, refreshes);
     }
@@ -116,10 +117,10 @@ public class ActivityTests : EngineTest
         Assert.True(Singleton<FeedbackManage>.Instance.hasNewFeedback);
         Assert.Equal("Table closes soon", GameObject.Find("StoreBuyObject").GetComponentInChildren<Text>().text);
 
-        activities.commonActivitys = new List<ActivityBase> { new ActivityBase { id = 15 }, new ActivityBase { id = 5 }, new ActivityBase { id = 15 } };
+        activities.commonActivitys = new List<ActivityBase> { new ActivityBase { id = 17 }, new ActivityBase { id = 17 }, new ActivityBase { id = 5 }, new ActivityBase { id = 15 } };
         server.PushDelActivity(account, 17);
-        Assert.True(Engine.RunUntil(() => activities.commonActivitys.Count < 3, 5));
-        Assert.Equal(new[] { 5 }, Ids(activities.commonActivitys));
+        Assert.True(Engine.RunUntil(() => activities.commonActivitys.Count < 4, 5));
+        Assert.Equal(new[] { 5, 15 }, Ids(activities.commonActivitys));
 
         server.PushActivityEnd(account, 4242, "{\"poker_points_activity\":{\"rank\":\"2\",\"bonus\":\"30000\"},\"vip\":1}");
         Assert.True(Engine.RunUntil(() => GameObject.Find("PrizesView") != null, 5));

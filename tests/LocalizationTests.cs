@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using UnityEngine;
 using Xunit;
 
@@ -21,6 +22,14 @@ public class LocalizationTests : EngineTest
         Assert.True(Engine.RunUntil(() => LocalizeString.Instance.CheckKeyword("x") == "x", 5));
         Assert.Equal("you  ***  and  *** !", LocalizeString.Instance.CheckKeyword("you SCAM and idiot!"));
         Assert.Equal("scammer", LocalizeString.Instance.CheckKeyword("scammer"));
+        Directory.CreateDirectory(Path.Combine(dataPath, "Versions/Localization"));
+        File.WriteAllText(Path.Combine(dataPath, "Versions/ConfigsVersion.json"),
+            "{\"datas\":[{\"versionFileType\":1,\"fileName\":\"keywords_en.txt\",\"path\":\"Localization\",\"version\":2,\"encrypt\":0}]}");
+        File.WriteAllText(Path.Combine(dataPath, "Versions/Localization/keywords_en.txt"), "scam\n \t\nidiot\n");
+        VersionController.Instance.Init();
+        LocalizeString.Instance.StartLocalization();
+        Assert.True(Engine.RunUntil(() => LocalizeString.Instance.CheckKeyword("a scam") == "a  *** ", 5));
+        Assert.Equal("a b", LocalizeString.Instance.CheckKeyword("a b"));
 
         LocalizeString.Instance.DevelopChangeLanguage(Country.GERMAN);
         Assert.True(Engine.RunUntil(() => LocalizeString.LocalizeStringKey("dialog_cancel") == "Abbrechen", 5));

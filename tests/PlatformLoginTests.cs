@@ -16,7 +16,7 @@ public class PlatformLoginTests : EngineTest
 
     /// <summary>A chain whose HTTP step is the platform's login class on the php login object,
     /// made as PHPLoginController makes it on that platform.</summary>
-    void LoginWith<T>() where T : IPHPLogin
+    void LoginWith<T>(IPHPLogin.PHPLoginFailed failed = null) where T : IPHPLogin
     {
         Player.Instance.PlayerLoginType = Config.LoginType.kLoginTypeTourist;
         TaskManager.Instance.ResetTaskManager();
@@ -24,6 +24,7 @@ public class PlatformLoginTests : EngineTest
         {
             var login = LoginManager.Instance.gameObject.AddComponent<T>();
             login.PHPLoginSuccessHandler = LoginManager.Instance.PHPLoginSuccess;
+            login.PHPLoginFailedHandler = failed;
             login.HttpUUIDLogin();
         }, 0, TaskName.Null));
         TaskManager.Instance.AddTask(new SocketLoginTask(20, TaskName.HTTP_Login));
@@ -78,6 +79,18 @@ public class PlatformLoginTests : EngineTest
         Assert.True(Engine.RunUntil(() => server.amfCalls.FindAll(c => c == "TexasFeedback.addFeedback").Count == feedback + 1, 5));
         Engine.RunFrames(30);
         Assert.Equal(feedback + 1, server.amfCalls.FindAll(c => c == "TexasFeedback.addFeedback").Count);
+
+        UnityEngine.Object.DestroyImmediate(LoginManager.Instance.GetComponent<IPHPLogin>());
+        PlayerPrefs.SetString(AndroidUUID.checkUUIDKey, "other-" + Guid.NewGuid().ToString("N"));
+        PHPLoginFailType? failure = null;
+        server.garbleLogin = true;
+        try
+        {
+            LoginWith<AndroidPHPLogin>(type => failure = type);
+            Assert.True(Engine.RunUntil(() => failure != null, 5));
+        }
+        finally { server.garbleLogin = false; }
+        Assert.Equal(PHPLoginFailType.NetworkError, failure);
     }
 
     [Fact]

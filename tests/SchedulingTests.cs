@@ -79,5 +79,13 @@ public class SchedulingTests : EngineTest
         Assert.Empty(ran);
         Assert.Equal(1, staticRuns);
         Assert.Empty(ScheduledDispatcher.Instance.actions);
+
+        ScheduledDispatcher.Instance.Dispatch(this, 0, null, null);
+        ScheduledDispatcher.Instance.WaitForNextFrame(this, null, null);
+        Engine.RunFrames(2);
+        ScheduledDispatcher.Instance.Dispatch(this, 0, () => ran.Add("after"), null);
+        ScheduledDispatcher.Instance.WaitForNextFrame(this, null, () => ran.Add("afterNext"));
+        Engine.RunFrames(15);
+        Assert.Equal(new[] { "after", "afterNext" }, ran);
     }
 }

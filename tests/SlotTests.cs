@@ -112,6 +112,17 @@ public class SlotTests : EngineTest
         Assert.InRange(server.nextSymbols.Count, 7, 8);
         server.nextSymbols.Clear();
 
+        for (int i = 0; i < 10; i++) server.nextSymbols.Enqueue(new byte[] { 0, 1, 2 });
+        view.audoTenBtn.onClick.Invoke();
+        Assert.True(Engine.RunFramesUntil(() => view.slots[0].isPlay, 600));
+        Assert.True(Engine.RunFramesUntil(() => !Array.Exists(view.slots, s => s.isPlay), 600));
+        Engine.RunFrames(5);
+        view.audoTenBtn.onClick.Invoke();
+        Engine.RunFramesUntil(() => false, 200);
+        Assert.Equal(9, server.nextSymbols.Count);
+        Assert.True(Lever.isRokerEnable);
+        server.nextSymbols.Clear();
+
         view.audoTenBtn.onClick.Invoke();
         Assert.True(Engine.RunFramesUntil(() => !Lever.isRokerEnable && view.slots[0].isPlay, 600));
         Player.Instance.isSitdown = false;

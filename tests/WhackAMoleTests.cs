@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using ShareData;
 using UnityEngine;
 using UnityEngine.EventSystems;
@@ -36,8 +37,14 @@ public class WhackAMoleTests : EngineTest
         LoginToHall();
         int calledBack = 0;
         wm.RequestConfigCallback = () => calledBack++;
-        wm.RequestConfig();
-        Assert.True(Engine.RunUntil(() => calledBack == 1, 5));
+        var culture = CultureInfo.CurrentCulture;
+        CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+        try
+        {
+            wm.RequestConfig();
+            Assert.True(Engine.RunUntil(() => calledBack == 1, 5));
+        }
+        finally { CultureInfo.CurrentCulture = culture; }
         Assert.Equal(1.5f, wm.whackAMoleGameConfig.speedInit);
         Assert.Equal(60, wm.whackAMoleGameConfig.gameTime);
         Assert.Equal(-1, wm.whackAMoleGameConfig.reducePoint);

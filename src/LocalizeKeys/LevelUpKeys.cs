@@ -6,7 +6,7 @@ namespace LocalizeKeys{
         public const string upCoinSingular= "upgrade_msg11";
 	    public const string nextLeveCoinSingular="upgrade_msg21";
 	    public const string upCoinPrural="upgrade_msg12";
-	    public const string nextLeveCoinPrural="upgrade_next_msg22";
+	    public const string nextLeveCoinPrural="upgrade_msg22";
 
 	    public const string upCoin0="upgrade_msg1";
 	    public const string nextLeveCoin0="upgrade_msg2";

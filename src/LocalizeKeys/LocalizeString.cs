@@ -340,8 +340,8 @@ public class LocalizeString : MonoBehaviorSingleton<LocalizeString>
 			StringBuilder regexPattern = new StringBuilder();
 			foreach(string keyword in keywords)
 			{
-				// Skips empty lines, such as the one Split leaves after a trailing newline.
-				if (!string.IsNullOrEmpty(keyword))
+				// Skips empty or blank lines, such as the one Split leaves after a trailing newline.
+				if (!string.IsNullOrWhiteSpace(keyword))
 				{
 					// Keywords go into the pattern as written, so any regex characters in them
 					// keep their regex meaning.

@@ -222,17 +222,17 @@ namespace PokerSlot
                 {
                     if (rewardResult[i, j] == 11)
                     {
-                        // index holds the running scatter count, which SlotMove compares with the
-                        // reel index; e.g. 3 scatters means reels 3 and 4 stop with the delay.
+                        // index counts the scatters until the delay is decided.
                         playSlotResult.index += 1;
                     }
 
                     if (i > 2 && playSlotResult.index >= 3)
                     {
                         playSlotResult.isDelay = true;
-                        // break only leaves the inner loop, so later reels keep adding to the
-                        // count.
-                        break;
+                        // index then becomes the first reel SlotMove delays; e.g. 3 scatters on
+                        // the first three reels delay reels 3 and 4.
+                        playSlotResult.index = i;
+                        return playSlotResult;
                     }
                 }
             }

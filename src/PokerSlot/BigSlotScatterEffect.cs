@@ -61,8 +61,7 @@ namespace PokerSlot
                 yield return StartCoroutine(HideScatterImg(false, symbolsArr, posArr));
                 yield return new WaitForSeconds(waitForTime);
                 yield return StartCoroutine(HideScatterImg(true, symbolsArr, posArr));
-                // HideEffect uses effectObj, which is only set when the background prefab has
-                // loaded.
+                // HideEffect hides effectObj where the background prefab has loaded.
                 HideEffect(leftTimes);
             }
             RewardHandle(linesDataNum, callback);
@@ -103,7 +102,8 @@ namespace PokerSlot
         {
             freeBar.ShowMiddelBar(false, 0);
             freeBar.ShowTopBar(true, leftTimes);
-            effectObj.SetActive(false);
+            if (effectObj != null)
+                effectObj.SetActive(false);
             controller.Hide();
             controller.ShowMask(false);
         }

@@ -16,7 +16,7 @@ namespace GameServer
         public const ushort LoginCommand = 24580;
         /// <summary>Answers returnNo -2 to every login.</summary>
         public bool maintenance;
-        /// <summary>Answers text that is not XML to every login.</summary>
+        /// <summary>Answers text that is not XML to every login and uuid check.</summary>
         public bool garbleLogin;
         /// <summary>The lowest app version the login allows.</summary>
         public string minVersion = "1.0.0";
@@ -91,6 +91,7 @@ namespace GameServer
         Reply UuidCheck(HttpListenerRequest request)
         {
             string uuid = request.QueryString["uuid"];
+            if (garbleLogin) return Reply.Text("login service busy");
             if (string.IsNullOrEmpty(uuid)) return Xml("-1");
             Account account;
             lock (accountsLock) account = accounts.Find(a => a.uuid == uuid);

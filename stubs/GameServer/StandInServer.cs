@@ -120,7 +120,7 @@ namespace GameServer
             string appid = ipApp;
             object answer = appid != null || languageApps.TryGetValue(language, out appid)
                 ? new { code = 0, msg = "", data = new { appid } }
-                : (object)new { code = 1, msg = "unknown language", data = new { appid = "" } };
+                : (object)new { code = 1, msg = "unknown language" };
             return Reply.Text(JsonSerializer.Serialize(answer), "application/json");
         }
     }
